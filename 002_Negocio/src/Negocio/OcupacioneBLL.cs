@@ -1,0 +1,24 @@
+using System;
+using System.Collections.Generic;
+using Entidad;
+using Persistencia;
+
+namespace Negocio
+{
+    public class OcupacioneBLL
+    {
+        public List<Ocupaciones> Traer(string strCadena)
+        {
+            try
+            {
+                OcupacionesDAL objsOcupacionesDAL = new OcupacionesDAL();
+                return objsOcupacionesDAL.Traer(strCadena);
+            }
+            catch (Exception ex)
+            {
+
+                throw ex;
+            }
+        }
+    }
+}

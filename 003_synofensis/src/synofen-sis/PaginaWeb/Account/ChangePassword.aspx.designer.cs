@@ -1,0 +1,15 @@
+namespace PaginaWeb.Account {
+    
+    
+    public partial class ChangePassword {
+        
+        /// <summary>
+        /// ChangeUserPassword control.
+        /// </summary>
+        /// <remarks>
+        /// Campo autogenerado.
+        /// Para modificarlo, mueva la declaración del campo del archivo del diseñador a la clase de código subyacente.
+        /// </remarks>
+        protected global::System.Web.UI.WebControls.ChangePassword ChangeUserPassword;
+    }
+}

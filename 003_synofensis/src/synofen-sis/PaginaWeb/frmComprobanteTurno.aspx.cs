@@ -1,0 +1,21 @@
+using System;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+
+namespace PaginaWeb
+{
+public partial class frmComprobanteTurno : System.Web.UI.Page
+{
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        Entidad.Usuarios objU = new Entidad.Usuarios();
+        objU.Logueado = true;
+        objU.Tipo = "Paciente";
+
+
+        Session["objUsuario"] = objU;
+        Session["objUsuarioB"] = true;
+    }
+}
+}

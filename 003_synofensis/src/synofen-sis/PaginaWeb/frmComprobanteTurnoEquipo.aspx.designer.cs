@@ -1,0 +1,6 @@
+namespace PaginaWeb {
+    
+    
+    public partial class frmComprobanteTurnoEquipo {
+    }
+}

@@ -1,0 +1,105 @@
+using System;
+using System.Data;
+using System.Data.SqlClient;
+
+namespace Persistencia
+{
+    public class ConexionSqlDAL
+    {
+
+        // Creamos una variable del objeto SqlConnection
+        // private static es para que sea de uso compartido
+        private static SqlConnection cnn;
+        private static SqlTransaction qtr;
+
+        // Declaramos una propiedad para acceder a cnn
+        public SqlConnection Conexion
+        {
+            get
+            {
+                return cnn;
+            }
+            set
+            {
+                cnn = value;
+            }
+        }
+        public SqlTransaction Transaccion
+        {
+            get
+            {
+                return qtr;
+            }
+            set
+            {
+                qtr = value;
+            }
+        }
+
+
+        public SqlConnection ConectarBD(string strCadenadeConexion)
+        {
+
+            // Comprobamos la conexion se halla cerrada. 
+            // De lo contrario no podríamos conectarnos a la DB
+
+            try
+            {
+                if (cnn == null)
+                {
+                    cnn = new SqlConnection(strCadenadeConexion);
+                    cnn.Open();
+
+                    // Finalmente retornamos la conexion
+                    return cnn;
+                }
+
+                else if (cnn.State == ConnectionState.Closed)
+                {
+                    // Creamos la conexion, con la cadena de conexión 
+                    // recibida
+                    cnn = new SqlConnection(strCadenadeConexion);
+                    cnn.Open();
+
+                    // Finalmente retornamos la conexion
+                    return cnn;
+                }
+                else
+                    return null;
+
+            }
+
+            catch (SqlException)
+            {
+                cnn.Close();
+                Exception ex1 = new Exception("Usuario incorrecto, ingrese sus datos nuevamente.");
+                throw ex1;
+            }
+
+        }
+
+        // Cierro la conexion a la base de datos
+        public static void DesconectarBD()
+        {
+            // Cerramos la conexion y la referenciamos a null para
+            // que se pueda abrir más adelante
+            try
+            {
+
+                if (cnn != null)
+                {
+                    if (cnn.State == ConnectionState.Open)
+                    {
+                        cnn.Close();
+                        cnn = null;
+                    }
+                }
+            }
+            catch (SqlException ex)
+            {
+                cnn.Close();
+                throw new Exception(ex.Message.ToString());
+            }
+        }
+    }
+}

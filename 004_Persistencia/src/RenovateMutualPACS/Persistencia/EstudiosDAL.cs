@@ -1,0 +1,190 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlClient;
+using Entidad;
+
+namespace Persistencia
+{
+    public class EstudiosDAL
+    {
+        public List<Estudio> TraerEstudios(string strCadena, int itnMutual)
+        {
+            SqlCommand objCmd = new SqlCommand();
+            try
+            {
+                ConexionSqlDAL objConexion = new ConexionSqlDAL();
+                SqlConnection objConCentro = objConexion.ConectarBD(strCadena);
+
+                objCmd = new SqlCommand("spEstudiosSelWeb", objConCentro);
+                objCmd.Parameters.Add(new SqlParameter("@Codigo", null));
+                objCmd.Parameters.Add(new SqlParameter("@Mutual", itnMutual));
+                objCmd.CommandType = CommandType.StoredProcedure;
+
+                DataTable dt = new DataTable();
+                dt.Load(objCmd.ExecuteReader());
+
+                List<Estudio> lista = new List<Estudio>();
+                Estudio estudio;
+
+                foreach (DataRow dr in dt.Rows)
+                {
+                    estudio = new Estudio();
+                    if (dr["Codigo"].ToString() != "") { estudio.Codigo = (int)dr["Codigo"]; }else { estudio.Codigo = 0; }
+                    if (dr["Nombre"].ToString() != "") { estudio.Nombre = dr["Nombre"].ToString(); } else { estudio.Nombre = ""; }
+                    lista.Add(estudio);
+                }
+                return lista;
+            }
+            catch (Exception ex)
+            {
+                ConexionSqlDAL.DesconectarBD();
+                throw;
+            }
+            finally
+            {
+                objCmd.Dispose();
+                ConexionSqlDAL.DesconectarBD();
+            }
+
+        }
+
+        public Estudio TraerEstudio(string strCadena, int Turno)
+        {
+            SqlCommand objCmd = new SqlCommand();
+            try
+            {
+                ConexionSqlDAL objConexion = new ConexionSqlDAL();
+                SqlConnection objConCentro = objConexion.ConectarBD(strCadena);
+
+                objCmd = new SqlCommand("spEstudiosSelWeb", objConCentro);
+                objCmd.Parameters.Add(new SqlParameter("@Codigo", null));
+                objCmd.Parameters.Add(new SqlParameter("@Mutual", Turno));
+                objCmd.CommandType = CommandType.StoredProcedure;
+
+                DataTable dt = new DataTable();
+                dt.Load(objCmd.ExecuteReader());
+
+                List<Estudio> lista = new List<Estudio>();
+                Estudio estudio = new Estudio();
+                foreach (DataRow dr in dt.Rows)
+                {
+                    if (dr["Codigo"].ToString() != "") { estudio.Codigo = (int)dr["Codigo"]; } else { estudio.Codigo = 0; }
+                    if (dr["Nombre"].ToString() != "") { estudio.Nombre = dr["Nombre"].ToString(); } else { estudio.Nombre = ""; }
+                    lista.Add(estudio);
+                }
+                return estudio;
+            }
+            catch (Exception ex)
+            {
+                ConexionSqlDAL.DesconectarBD();
+                throw;
+            }
+            finally
+            {
+                objCmd.Dispose();
+                ConexionSqlDAL.DesconectarBD();
+            }
+        }
+
+        public DataTable TraeHorariosEstudio(string strCadena, int intEstudio)
+        {
+            SqlCommand objCmd = new SqlCommand();
+            try
+            {
+                ConexionSqlDAL objConexion = new ConexionSqlDAL();
+                SqlConnection objConCentro = objConexion.ConectarBD(strCadena);
+
+                objCmd = new SqlCommand("spEstudiosSelWeb", objConCentro);
+                objCmd.Parameters.Add(new SqlParameter("@Codigo", intEstudio));
+                objCmd.CommandType = CommandType.StoredProcedure;
+
+                DataTable dt = new DataTable();
+                dt.Load(objCmd.ExecuteReader());
+                DataTable Horarios = new DataTable();
+                Horarios.Columns.Add("Domingo");
+                Horarios.Columns.Add("Lunes");
+                Horarios.Columns.Add("Martes");
+                Horarios.Columns.Add("Miercoles");
+                Horarios.Columns.Add("Jueves");
+                Horarios.Columns.Add("Viernes");
+                Horarios.Columns.Add("Sabado");
+                DataRow HorarioMaña = Horarios.NewRow();
+                DataRow HorarioTarde = Horarios.NewRow();
+                foreach (DataRow dtroActual in dt.Rows)
+                {
+                    if (dtroActual["DomDeM"].ToString() != "" && dtroActual["DomHaM"].ToString() != "")
+                    {
+                        HorarioMaña["Domingo"] = DateTime.Parse(dtroActual["DomDeM"].ToString()).ToString("hh:mm tt", System.Globalization.CultureInfo.InvariantCulture) + " a " + DateTime.Parse(dtroActual["DomHaM"].ToString()).ToString("hh:mm tt", System.Globalization.CultureInfo.InvariantCulture);
+                    }
+                    if (dtroActual["LunDeM"].ToString() != "" && dtroActual["LunHaM"].ToString() != "")
+                    {
+                        HorarioMaña["Lunes"] = DateTime.Parse(dtroActual["LunDeM"].ToString()).ToString("hh:mm tt", System.Globalization.CultureInfo.InvariantCulture) + " a " + DateTime.Parse(dtroActual["LunHaM"].ToString()).ToString("hh:mm tt", System.Globalization.CultureInfo.InvariantCulture);
+                    }
+                    if (dtroActual["MarDeM"].ToString() != "" && dtroActual["MarHaM"].ToString() != "")
+                    {
+                        HorarioMaña["Martes"] = DateTime.Parse(dtroActual["MarDeM"].ToString()).ToString("hh:mm tt", System.Globalization.CultureInfo.InvariantCulture) + " a " + DateTime.Parse(dtroActual["MarHaM"].ToString()).ToString("hh:mm tt", System.Globalization.CultureInfo.InvariantCulture);
+                    }
+                    if (dtroActual["MieDeM"].ToString() != "" && dtroActual["MieHaM"].ToString() != "")
+                    {
+                        HorarioMaña["Miercoles"] = DateTime.Parse(dtroActual["MieDeM"].ToString()).ToString("hh:mm tt", System.Globalization.CultureInfo.InvariantCulture) + " a " + DateTime.Parse(dtroActual["MieHaM"].ToString()).ToString("hh:mm tt", System.Globalization.CultureInfo.InvariantCulture);
+                    }
+                    if (dtroActual["JueDeM"].ToString() != "" && dtroActual["JueHaM"].ToString() != "")
+                    {
+                        HorarioMaña["Jueves"] = DateTime.Parse(dtroActual["JueDeM"].ToString()).ToString("hh:mm tt", System.Globalization.CultureInfo.InvariantCulture) + " a " + DateTime.Parse(dtroActual["JueHaM"].ToString()).ToString("hh:mm tt", System.Globalization.CultureInfo.InvariantCulture);
+                    }
+                    if (dtroActual["VieDeM"].ToString() != "" && dtroActual["VieHaM"].ToString() != "")
+                    {
+                        HorarioMaña["Viernes"] = DateTime.Parse(dtroActual["VieDeM"].ToString()).ToString("hh:mm tt", System.Globalization.CultureInfo.InvariantCulture) + " a " + DateTime.Parse(dtroActual["VieHaM"].ToString()).ToString("hh:mm tt", System.Globalization.CultureInfo.InvariantCulture);
+                    }
+                    if (dtroActual["SabDeM"].ToString() != "" && dtroActual["SabHaM"].ToString() != "")
+                    {
+                        HorarioMaña["Sabado"] = DateTime.Parse(dtroActual["SabDeM"].ToString()).ToString("hh:mm tt", System.Globalization.CultureInfo.InvariantCulture) + " a " + DateTime.Parse(dtroActual["SabHaM"].ToString()).ToString("hh:mm tt", System.Globalization.CultureInfo.InvariantCulture);
+                    }
+                    if (dtroActual["DomDeT"].ToString() != "" && dtroActual["DomHaT"].ToString() != "")
+                    {
+                        HorarioTarde["Domingo"] = DateTime.Parse(dtroActual["DomDeT"].ToString()).ToString("hh:mm tt", System.Globalization.CultureInfo.InvariantCulture) + " a " + DateTime.Parse(dtroActual["DomHaT"].ToString()).ToString("hh:mm tt", System.Globalization.CultureInfo.InvariantCulture);
+                    }
+                    if (dtroActual["LunDeT"].ToString() != "" && dtroActual["LunHaT"].ToString() != "")
+                    {
+                        HorarioTarde["Lunes"] = DateTime.Parse(dtroActual["LunDeT"].ToString()).ToString("hh:mm tt", System.Globalization.CultureInfo.InvariantCulture) + " a " + DateTime.Parse(dtroActual["LunHaT"].ToString()).ToString("hh:mm tt", System.Globalization.CultureInfo.InvariantCulture);
+                    }
+                    if (dtroActual["MarDeT"].ToString() != "" && dtroActual["MarHaT"].ToString() != "")
+                    {
+                        HorarioTarde["Martes"] = DateTime.Parse(dtroActual["MarDeT"].ToString()).ToString("hh:mm tt", System.Globalization.CultureInfo.InvariantCulture) + " a " + DateTime.Parse(dtroActual["MarHaT"].ToString()).ToString("hh:mm tt", System.Globalization.CultureInfo.InvariantCulture);
+                    }
+                    if (dtroActual["MieDeT"].ToString() != "" && dtroActual["MieHaT"].ToString() != "")
+                    {
+                        HorarioTarde["Miercoles"] = DateTime.Parse(dtroActual["MieDeT"].ToString()).ToString("hh:mm tt", System.Globalization.CultureInfo.InvariantCulture) + " a " + DateTime.Parse(dtroActual["MieHaT"].ToString()).ToString("hh:mm tt", System.Globalization.CultureInfo.InvariantCulture);
+                    }
+                    if (dtroActual["JueDeT"].ToString() != "" && dtroActual["JueHaT"].ToString() != "")
+                    {
+                        HorarioTarde["Jueves"] = DateTime.Parse(dtroActual["JueDeT"].ToString()).ToString("hh:mm tt", System.Globalization.CultureInfo.InvariantCulture) + " a " + DateTime.Parse(dtroActual["JueHaT"].ToString()).ToString("hh:mm tt", System.Globalization.CultureInfo.InvariantCulture);
+                    }
+                    if (dtroActual["VieDeT"].ToString() != "" && dtroActual["VieHaT"].ToString() != "")
+                    {
+                        HorarioTarde["Viernes"] = DateTime.Parse(dtroActual["VieDeT"].ToString()).ToString("hh:mm tt", System.Globalization.CultureInfo.InvariantCulture) + " a " + DateTime.Parse(dtroActual["VieHaT"].ToString()).ToString("hh:mm tt", System.Globalization.CultureInfo.InvariantCulture);
+                    }
+                    if (dtroActual["SabDeT"].ToString() != "" && dtroActual["SabHaT"].ToString() != "")
+                    {
+                        HorarioTarde["Sabado"] = DateTime.Parse(dtroActual["SabDeT"].ToString()).ToString("hh:mm tt", System.Globalization.CultureInfo.InvariantCulture) + " a " + DateTime.Parse(dtroActual["SabHaT"].ToString()).ToString("hh:mm tt", System.Globalization.CultureInfo.InvariantCulture);
+                    }
+                    Horarios.Rows.Add(HorarioMaña);
+                    Horarios.Rows.Add(HorarioTarde);
+                }
+                return Horarios;
+            }
+            catch (Exception ex)
+            {
+                ConexionSqlDAL.DesconectarBD();
+                throw;
+            }
+            finally
+            {
+                objCmd.Dispose();
+                ConexionSqlDAL.DesconectarBD();
+            }
+        }
+    }
+    
+}
