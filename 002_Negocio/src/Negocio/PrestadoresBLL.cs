@@ -95,7 +95,7 @@ namespace Negocio
                 throw;
             }
         }
-        public System.Data.DataTable dtTraerDiarioDeTurnosEvrodex(string strCadena, int intPrestador, DateTime dtFecha)
+        public System.Data.DataTable dtTraerDiarioDeTurnosCetes(string strCadena, int intPrestador, DateTime dtFecha)
         {
             try
             {

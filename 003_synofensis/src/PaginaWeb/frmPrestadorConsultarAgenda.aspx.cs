@@ -229,7 +229,7 @@ namespace PaginaWeb
                 {
 
                     dtTurno = buscar.TraerAgenda(((Conexion)(Session["objConexion"])).Cadena, int.Parse(((Usuarios)Session["objUsuario"]).Prestador),
-                                                            0, null, int.Parse(Session["Mutual"].ToString()));
+                                                            0, null, Convert.ToInt32(Session["Mutual"]));
                     Session["dtTurnos"] = dtTurno;
                 }
 

@@ -133,7 +133,7 @@ namespace Persistencia
         /// <param name="dtFecha">Dia de consulta</param>
         /// <param name="intHC">Codigo del paciente</param>
         /// <returns></returns>
-        public DataTable TraerHorariosDiariosEvvivex(string strCadena, int intPrestador, DateTime dtFecha, int intHC)
+        public DataTable TraerHorariosDiariosMerlo(string strCadena, int intPrestador, DateTime dtFecha, int intHC)
         {
             SqlCommand cmd = new SqlCommand();
             try

@@ -1,0 +1,40 @@
+using System;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+
+namespace PaginaWeb
+{
+public partial class frmComprobanteTurno : System.Web.UI.Page
+{
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        Entidad.Usuarios objU = new Entidad.Usuarios();
+        objU.Logueado = true;
+        objU.Tipo = "Paciente";
+
+
+        Session["objUsuario"] = objU;
+        Session["objUsuarioB"] = true;
+
+        MostrarTurno(Session, lblFecha, lblHora, lblPrestador, lblEspecialidad, lblPaciente);
+    }
+
+    // Muestra los datos del turno de Session["Turno"]; lo usa tambien el comprobante de estudios
+    public static Entidad.Turnos MostrarTurno(System.Web.SessionState.HttpSessionState sesion, Label lblFecha, Label lblHora,
+        Label lblPrestador, Label lblEspecialidad, Label lblPaciente)
+    {
+        string strCadena = ((Entidad.Conexion)sesion["objConexion"]).Cadena;
+        Entidad.Turnos objTurno = new Negocio.TurnosBLL().TraerTurnosCompletoPaciente(strCadena, (int)sesion["Turno"])[0];
+        Entidad.Prestadores objPrestador = new Negocio.PrestadoresBLL().Traer(strCadena, objTurno.Prestador)[0];
+        Entidad.Pacientes objPaciente = (Entidad.Pacientes)sesion["objPaciente"];
+
+        lblFecha.Text = objTurno.Fecha.ToShortDateString();
+        lblHora.Text = objTurno.Hora.ToString("HH:mm");
+        lblPrestador.Text = objPrestador.Nombre;
+        lblEspecialidad.Text = new Negocio.EspecialidadesBLL().TraerEspecialidades(strCadena, objPrestador.Especialidad)[0].Nombre;
+        lblPaciente.Text = objPaciente.Apellido + ", " + objPaciente.Nombre;
+        return objTurno;
+    }
+}
+}

@@ -1,6 +1,0 @@
-namespace PaginaWeb {
-    
-    
-    public partial class frmComprobanteTurnoEquipo {
-    }
-}

@@ -1,0 +1,61 @@
+using System;
+using System.Data;
+using System.Linq;
+using Negocio;
+using Xunit;
+
+namespace TurnosWeb.Tests
+{
+    // El contrato de la base (stubs/SqlServer + 004_Persistencia/sql) a traves de los DAL/BLL del proyecto.
+    public class BaseDeDatosTests
+    {
+        private static readonly DateTime Hoy = DateTime.Today;
+
+        [Fact]
+        public void Listas_de_referencia_vuelven_tipadas_de_provincia_a_barrio()
+        {
+            var provincia = new ProvinciaBLL().Traer(Sitio.Cadena).Single(p => p.Nombre == "CORDOBA");
+            var localidad = new LocalidadBLL().Traer(Sitio.Cadena, provincia.Codigo).Single(l => l.Nombre == "CORDOBA CAPITAL");
+            var barrios = new BarrioBLL().Traer(Sitio.Cadena, localidad.Codigo);
+            Assert.Equal(new[] { "CENTRO", "GENERAL PAZ" }, barrios.Select(b => b.Nombre));
+            Assert.Equal(2, new ProvinciaBLL().Traer(Sitio.Cadena).Count);
+        }
+
+        [Fact]
+        public void Parametro_sin_valor_toma_el_default_del_procedimiento()
+        {
+            // @Vencidos va como SqlDbType.BigInt sin valor: el procedimiento usa su default
+            DataTable historico = new PacientesBLL().TraerHistoricoTurnosPaciente(Sitio.Cadena, 30111222);
+            DataRow turno = Assert.Single(historico.Rows.Cast<DataRow>());
+            Assert.Equal("PEREZ, JUAN", turno["Prestador"]);
+            Assert.Equal("Si", turno["Asistio"]);
+            Assert.Equal("No", turno["Cancelado"]);
+        }
+
+        [Fact]
+        public void Horarios_libres_dejan_afuera_los_reservados_y_cancelados()
+        {
+            DataTable libres = new TurnosBLL().TraerHorariosDiarios(Sitio.Cadena, 1, Hoy.AddDays(2), 30111222);
+            Assert.Equal(new[] { "10:00 AM", "10:30 AM" }, libres.Rows.Cast<DataRow>().Select(r => (string)r["Hora"]));
+        }
+
+        [Fact]
+        public void Reservar_dos_veces_el_mismo_turno_da_el_error_del_procedimiento()
+        {
+            TurnosBLL objTurnos = new TurnosBLL();
+            int turno = int.Parse((string)objTurnos.TraerHorariosDiarios(Sitio.Cadena, 1, Hoy.AddDays(6), 30111222).Rows[0]["Codigo"]);
+            Assert.Equal("", objTurnos.AgregarTurno(Sitio.Cadena, turno, 30111222, 2, null));
+            // el SqlException de Mono repite el mensaje: alcanza con que empiece con el del procedimiento
+            Assert.StartsWith("El turno seleccionado ya no está disponible, elija otro horario.",
+                objTurnos.AgregarTurno(Sitio.Cadena, turno, 30111222, 2, null));
+        }
+
+        [Fact]
+        public void Clave_de_base_de_datos_incorrecta_da_usuario_incorrecto()
+        {
+            string cadena = Sitio.Cadena.Replace("User ID=turnosweb", "User ID=jperez");
+            var ex = Assert.Throws<Exception>(() => new PrestadoresBLL().PrestadorLogin(cadena));
+            Assert.Equal("Usuario incorrecto, ingrese sus datos nuevamente.", ex.Message);
+        }
+    }
+}
