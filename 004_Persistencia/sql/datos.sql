@@ -1,7 +1,7 @@
 -- Datos de ejemplo: un centro, listas de referencia, tres prestadores (con login de base de
 -- datos: jperez, agomez, clopez), un estudio, dos pacientes (HC = DNI, contraseña = DNI) y
 -- turnos fechados desde current_date: libres los proximos 14 dias, algunos reservados, uno
--- cancelado y uno pasado con asistencia.
+-- cancelado, y pasados (uno con asistencia).
 
 INSERT INTO servicios (nombre, email, telefonos, codigopostal, establecimiento)
 VALUES ('CENTRO MEDICO EJEMPLO', 'turnos@centro.example', '(0351) 555-0100', '5000', 2);
@@ -61,6 +61,6 @@ UPDATE turnos SET hc = 30111222, mutual = 2, reservado = localtimestamp
 WHERE prestador = 2 AND fecha = current_date + 4 AND hora = '15:00';
 UPDATE turnos SET hc = 30111222, mutual = 2, estudio = 1, reservado = localtimestamp
 WHERE prestador = 3 AND fecha = current_date + 5 AND hora = '08:00';
--- un turno pasado al que Garcia asistio
+-- turnos pasados de Garcia, para que el historico pagine: solo asistio al de hace 7 dias
 INSERT INTO turnos (fecha, hora, prestador, hc, mutual, reservado, asistio)
-VALUES (current_date - 7, '09:00', 1, 30111222, 2, localtimestamp, true);
+SELECT current_date - d, '09:00', 1, 30111222, 2, localtimestamp, d = 7 FROM generate_series(7, 12) d;

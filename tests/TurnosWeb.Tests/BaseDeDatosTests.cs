@@ -26,7 +26,8 @@ namespace TurnosWeb.Tests
         {
             // @Vencidos va como SqlDbType.BigInt sin valor: el procedimiento usa su default
             DataTable historico = new PacientesBLL().TraerHistoricoTurnosPaciente(Sitio.Cadena, 30111222);
-            DataRow turno = Assert.Single(historico.Rows.Cast<DataRow>());
+            Assert.Equal(6, historico.Rows.Count);
+            DataRow turno = historico.Rows[0];
             Assert.Equal("PEREZ, JUAN", turno["Prestador"]);
             Assert.Equal("Si", turno["Asistio"]);
             Assert.Equal("No", turno["Cancelado"]);

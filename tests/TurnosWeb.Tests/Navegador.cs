@@ -25,19 +25,7 @@ namespace TurnosWeb.Tests
         // Envia el formulario de la pagina actual; los controles se nombran por su ID (el final de su name).
         public string Enviar(IDictionary<string, string> valores = null, string boton = null, string eventTarget = null, string eventArgument = "")
         {
-            var campos = new List<KeyValuePair<string, string>>();
-            foreach (Match m in Regex.Matches(Html, @"<input\b[^>]*>|<select\b.*?</select>|<textarea\b.*?</textarea>", RegexOptions.Singleline))
-            {
-                string etiqueta = m.Value, nombre = Atributo(etiqueta, "name"), tipo = Atributo(etiqueta, "type") ?? "text";
-                if (nombre == null || tipo == "submit" || tipo == "button" || tipo == "image") continue;
-                if ((tipo == "checkbox" || tipo == "radio") && !etiqueta.Contains("checked=\"checked\"")) continue;
-                string valor = etiqueta.StartsWith("<select")
-                    ? Atributo(Regex.Matches(etiqueta, "<option[^>]*>").Cast<Match>().Select(o => o.Value)
-                        .OrderByDescending(o => o.Contains("selected=\"selected\"")).FirstOrDefault() ?? "", "value")
-                    : etiqueta.StartsWith("<textarea") ? Regex.Match(etiqueta, ">(.*)</textarea>", RegexOptions.Singleline).Groups[1].Value
-                    : Atributo(etiqueta, "value") ?? (tipo == "checkbox" ? "on" : "");
-                campos.Add(new KeyValuePair<string, string>(nombre, valor));
-            }
+            List<KeyValuePair<string, string>> campos = Campos();
             foreach (var par in valores ?? new Dictionary<string, string>())
             {
                 string nombre = Nombre(par.Key);
@@ -53,6 +41,28 @@ namespace TurnosWeb.Tests
             }
             string accion = WebUtility.HtmlDecode(Regex.Match(Html, "<form[^>]*action=\"([^\"]*)\"").Groups[1].Value);
             return Recibir(cliente.PostAsync(new Uri(Url, accion), new FormUrlEncodedContent(campos)).Result);
+        }
+
+        // El valor que el formulario mandaria para ese control
+        public string Valor(string id) => Campos().First(c => c.Key == Nombre(id)).Value;
+
+        // Los campos que un navegador mandaria con el formulario de la pagina actual
+        private List<KeyValuePair<string, string>> Campos()
+        {
+            var campos = new List<KeyValuePair<string, string>>();
+            foreach (Match m in Regex.Matches(Html, @"<input\b[^>]*>|<select\b.*?</select>|<textarea\b.*?</textarea>", RegexOptions.Singleline))
+            {
+                string etiqueta = m.Value, nombre = Atributo(etiqueta, "name"), tipo = Atributo(etiqueta, "type") ?? "text";
+                if (nombre == null || tipo == "submit" || tipo == "button" || tipo == "image") continue;
+                if ((tipo == "checkbox" || tipo == "radio") && !etiqueta.Contains("checked=\"checked\"")) continue;
+                string valor = etiqueta.StartsWith("<select")
+                    ? Atributo(Regex.Matches(etiqueta, "<option[^>]*>").Cast<Match>().Select(o => o.Value)
+                        .OrderByDescending(o => o.Contains("selected=\"selected\"")).FirstOrDefault() ?? "", "value")
+                    : etiqueta.StartsWith("<textarea") ? Regex.Match(etiqueta, ">(.*)</textarea>", RegexOptions.Singleline).Groups[1].Value
+                    : Atributo(etiqueta, "value") ?? (tipo == "checkbox" ? "on" : "");
+                campos.Add(new KeyValuePair<string, string>(nombre, valor));
+            }
+            return campos;
         }
 
         // Ingresa por frmLogin.aspx (con ?Prestador=1 para un prestador) copiando el captcha que muestra la pagina

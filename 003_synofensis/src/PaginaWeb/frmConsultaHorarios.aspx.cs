@@ -66,6 +66,8 @@ namespace PaginaWeb
                   
                    intEspecialidad =  int.Parse(cmbEspecialidad.SelectedItem.Value);
                     Session["intEspecialidad"] = intEspecialidad;
+                    grvHorarios.DataSource = new PrestadoresTurnosBLL().Traer(((Conexion)Session["objConexion"]).Cadena, intEspecialidad);
+                    grvHorarios.DataBind();
                 }
                 else
                 {

@@ -4,5 +4,6 @@ namespace PaginaWeb
     {
         protected global::System.Web.UI.WebControls.Label Label1;
         protected global::System.Web.UI.WebControls.DropDownList cmbEspecialidad;
+        protected global::System.Web.UI.WebControls.GridView grvHorarios;
     }
 }

@@ -246,6 +246,7 @@ public partial class frmPacienteModificar : System.Web.UI.Page
             cmbBarrio.DataBind();
             if (cmbBarrio.Items.Count != 0)
             {
+                cmbBarrio.Items.Insert(0, "");
                 cmbBarrio.SelectedIndex = 0;
             }
             else

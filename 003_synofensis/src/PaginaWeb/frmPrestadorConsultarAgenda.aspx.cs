@@ -250,7 +250,7 @@ namespace PaginaWeb
 
         protected void btnReservarTurno_Click(object sender, EventArgs e)
         {
-            ScriptManager.RegisterStartupScript(Page, Page.GetType(), "Redireccion", "Redireccionar('frmPrestadorDiarioTurnos.aspx')", true);
+            ScriptManager.RegisterStartupScript(Page, Page.GetType(), "Redireccion", "Redireccionar('frmPrestadorDiarioTurnos.aspx');", true);
         }
 
     }
