@@ -23,6 +23,7 @@ detener() {
     [ "$pg_estaba" = si ] || pg_ctlcluster "$version" "$cluster" stop
 }
 trap detener EXIT
+trap 'exit 130' INT TERM
 
 dotnet stubs/SqlServer/bin/Debug/net10.0/SqlServer.dll > .run/sqlserver.log 2>&1 &
 procesos+=($!)
