@@ -43,6 +43,11 @@ namespace TurnosWeb.Tests
             return Recibir(cliente.PostAsync(new Uri(Url, accion), new FormUrlEncodedContent(campos)).Result);
         }
 
+        // El argumento de postback de un dia del Calendar: dias desde el 01/01/2000
+        public static string DiaCalendario(DateTime fecha) => (fecha - new DateTime(2000, 1, 1)).Days.ToString();
+
+        public string ElegirDia(DateTime fecha) => Enviar(eventTarget: "Calendario", eventArgument: DiaCalendario(fecha));
+
         // El valor que el formulario mandaria para ese control
         public string Valor(string id) => Campos().First(c => c.Key == Nombre(id)).Value;
 

@@ -12,7 +12,7 @@ namespace TurnosWeb.Tests
         {
             var navegador = new Navegador();
             navegador.Ingresar("jperez", "perez123", prestador: true);
-            navegador.Enviar(eventTarget: "Calendario", eventArgument: (Dia - new DateTime(2000, 1, 1)).Days.ToString());
+            navegador.ElegirDia(Dia);
             return navegador;
         }
 

@@ -6,12 +6,6 @@ namespace TurnosWeb.Tests
 {
     public class ReservaTests
     {
-        // El argumento de postback de un dia del Calendar: dias desde el 01/01/2000
-        private static string Dia(DateTime fecha) => (fecha - new DateTime(2000, 1, 1)).Days.ToString();
-
-        private static void ElegirDia(Navegador navegador, DateTime fecha) =>
-            navegador.Enviar(eventTarget: "Calendario", eventArgument: Dia(fecha));
-
         private static void ElegirPrestador(Navegador navegador, string especialidad, string prestador)
         {
             navegador.Enviar(new Dictionary<string, string> { ["cmbEspecialidad"] = navegador.Opcion(especialidad) }, eventTarget: "cmbEspecialidad");
@@ -27,8 +21,8 @@ namespace TurnosWeb.Tests
             ElegirPrestador(navegador, "CLINICA MEDICA", "PEREZ, JUAN");
             Assert.Equal("Nota: Traer estudios previos.", navegador.Texto("lbSubtitulo"));
             Assert.Contains("09:00 AM a 11:00 AM", navegador.Texto("grvHorarioPrestador"));
-            Assert.Contains("background-color:LightBlue;width:14%;\"><a href=\"javascript:__doPostBack('ctl00$ContentPlaceHolder1$Calendario','" + Dia(dia) + "')", navegador.Html);
-            ElegirDia(navegador, dia);
+            Assert.Contains("background-color:LightBlue;width:14%;\"><a href=\"javascript:__doPostBack('ctl00$ContentPlaceHolder1$Calendario','" + Navegador.DiaCalendario(dia) + "')", navegador.Html);
+            navegador.ElegirDia(dia);
             Assert.Equal("Turnos libres para el " + dia.ToString("dd/MM/yyyy"), navegador.Texto("lblTituloHorarios"));
 
             navegador.Enviar(new Dictionary<string, string> { ["lstOpHorarios"] = navegador.Opcion("10:00 AM") }, "btnReservarTurno");
@@ -40,7 +34,7 @@ namespace TurnosWeb.Tests
 
             navegador.Get("frmPacienteReservaTurnos.aspx");
             ElegirPrestador(navegador, "CLINICA MEDICA", "PEREZ, JUAN");
-            ElegirDia(navegador, dia);
+            navegador.ElegirDia(dia);
             Assert.DoesNotContain(">10:00 AM<", navegador.Html);
             Assert.Contains(">10:30 AM<", navegador.Html);
         }
@@ -54,7 +48,7 @@ namespace TurnosWeb.Tests
             navegador.Enviar(new Dictionary<string, string> { ["cmbTipoTurno"] = "2" }, eventTarget: "cmbTipoTurno");
             navegador.Enviar(new Dictionary<string, string> { ["cmbEstudio"] = navegador.Opcion("ECOGRAFIA ABDOMINAL") }, eventTarget: "cmbEstudio");
             Assert.Contains("08:00 AM a 09:00 AM", navegador.Texto("grvHorarioPrestador"));
-            ElegirDia(navegador, dia);
+            navegador.ElegirDia(dia);
 
             navegador.Enviar(new Dictionary<string, string> { ["lstOpHorarios"] = navegador.Opcion("08:30 AM") }, "btnReservarTurno");
             Assert.EndsWith("/frmComprobanteTurnoEquipo.aspx", navegador.Url.AbsolutePath);
