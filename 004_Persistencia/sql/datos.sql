@@ -20,22 +20,22 @@ INSERT INTO prestadores VALUES
     (2, 'GOMEZ, ANA', 2, 'Consultorio 2', NULL, 'agomez', true),
     (3, 'LOPEZ, CARLOS', 3, 'Ecografia', NULL, 'clopez', false);
 
--- todos los dias de 09:00 a 11:00, y Gomez ademas de domingo a viernes de 15:00 a 17:00
+-- todos los dias de 09:00 a 11:00, y Gomez ademas de 15:00 a 17:00
 INSERT INTO prestadoresturnos (prestador, domdem, domham, lundem, lunham, mardem, marham, miedem, mieham,
     juedem, jueham, viedem, vieham, sabdem, sabham, domwebm, sabwebm)
 SELECT codigo, '09:00', '11:00', '09:00', '11:00', '09:00', '11:00', '09:00', '11:00',
     '09:00', '11:00', '09:00', '11:00', '09:00', '11:00', true, true FROM prestadores;
 UPDATE prestadoresturnos SET domdet = '15:00', domhat = '17:00', lundet = '15:00', lunhat = '17:00',
     mardet = '15:00', marhat = '17:00', miedet = '15:00', miehat = '17:00', juedet = '15:00', juehat = '17:00',
-    viedet = '15:00', viehat = '17:00', domwebt = true WHERE prestador = 2;
+    viedet = '15:00', viehat = '17:00', sabdet = '15:00', sabhat = '17:00', domwebt = true, sabwebt = true WHERE prestador = 2;
 
 INSERT INTO prestadoresmutualesnoweb VALUES (2, 2);
 
 INSERT INTO equipos VALUES (1, 'ECOGRAFO 1');
-INSERT INTO estudios (codigo, nombre, preparacion, equipo, lundem, lunham, mardem, marham, miedem, mieham,
-    juedem, jueham, viedem, vieham)
-VALUES (1, 'ECOGRAFIA ABDOMINAL', 'Concurrir con 8 horas de ayuno y vejiga llena.', 1,
-    '08:00', '09:00', '08:00', '09:00', '08:00', '09:00', '08:00', '09:00', '08:00', '09:00');
+INSERT INTO estudios (codigo, nombre, preparacion, equipo, domdem, domham, lundem, lunham, mardem, marham, miedem, mieham,
+    juedem, jueham, viedem, vieham, sabdem, sabham)
+VALUES (1, 'ECOGRAFIA ABDOMINAL', 'Concurrir con 8 horas de ayuno y vejiga llena.', 1, '08:00', '09:00',
+    '08:00', '09:00', '08:00', '09:00', '08:00', '09:00', '08:00', '09:00', '08:00', '09:00', '08:00', '09:00');
 INSERT INTO estudiosmutuales VALUES (1, 2);
 
 INSERT INTO pacientes (hc, documentonro, nombre, apellido, mutualcodigo, domcalle, domnro, domcp, telefono,
