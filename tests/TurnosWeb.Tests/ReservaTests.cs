@@ -24,6 +24,11 @@ namespace TurnosWeb.Tests
             Assert.Contains("background-color:LightBlue;width:14%;\"><a href=\"javascript:__doPostBack('ctl00$ContentPlaceHolder1$Calendario','" + Navegador.DiaCalendario(dia) + "')", navegador.Html);
             navegador.ElegirDia(dia);
             Assert.Equal("Turnos libres para el " + dia.ToString("dd/MM/yyyy"), navegador.Texto("lblTituloHorarios"));
+            // un dia pasado oculta los horarios, sin error
+            navegador.ElegirDia(DateTime.Today.AddDays(-1));
+            Assert.Null(navegador.Texto("lblTituloHorarios"));
+            Assert.DoesNotContain("Exception", navegador.Html);
+            navegador.ElegirDia(dia);
 
             navegador.Enviar(new Dictionary<string, string> { ["lstOpHorarios"] = navegador.Opcion("10:00 AM") }, "btnReservarTurno");
             Assert.EndsWith("/frmComprobanteTurno.aspx", navegador.Url.AbsolutePath);

@@ -222,7 +222,7 @@ namespace PaginaWeb
 
                     }
                 }
-                else if ((int.Parse(Session["intEstudio"].ToString()) != 0) && DateTime.Parse(strFecha) >= DateTime.Parse(strFechaActual))
+                else if ((Convert.ToInt32(Session["intEstudio"]) != 0) && DateTime.Parse(strFecha) >= DateTime.Parse(strFechaActual))
                 {
                     dtAgendaEstudio = (DataTable)Session["dtAgendaEstudio"];
                     intEstudio = int.Parse(Session["intEstudio"].ToString());
