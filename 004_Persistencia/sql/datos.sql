@@ -39,9 +39,9 @@ VALUES (1, 'ECOGRAFIA ABDOMINAL', 'Concurrir con 8 horas de ayuno y vejiga llena
 INSERT INTO estudiosmutuales VALUES (1, 2);
 
 INSERT INTO pacientes (hc, documentonro, nombre, apellido, mutualcodigo, domcalle, domnro, domcp, telefono,
-    provincia, localidad, barrio, estadocivil, ocupacion, sexo, otorgaturnoweb, password)
-VALUES (30111222, 30111222, 'MARIA', 'GARCIA', 2, 'SAN MARTIN', '100', '5000', '0351-4440000', 1, 1, 1, 1, 1, 'F', true, '30111222'),
-       (28999888, 28999888, 'PEDRO', 'FERNANDEZ', 1, 'BELGRANO', '250', '5000', '0351-4441111', 1, 1, 2, 2, 2, 'M', false, '28999888');
+    provincia, localidad, barrio, estadocivil, ocupacion, sexo, mutualafiliado, mutualtipo, otorgaturnoweb, password)
+VALUES (30111222, 30111222, 'MARIA', 'GARCIA', 2, 'SAN MARTIN', '100', '5000', '0351-4440000', 1, 1, 1, 1, 1, 'F', '2001-30111222', '1', true, '30111222'),
+       (28999888, 28999888, 'PEDRO', 'FERNANDEZ', 1, 'BELGRANO', '250', '5000', '0351-4441111', 1, 1, 2, 2, 2, 'M', '1001-28999888', '0', false, '28999888');
 
 -- turnos libres: Perez y Gomez de 09:00 a 10:30 cada media hora, Gomez tambien 15:00, y el ecografo a las 08:00 y 08:30
 INSERT INTO turnos (fecha, hora, prestador, equipo)

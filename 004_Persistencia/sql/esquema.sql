@@ -47,7 +47,8 @@ CREATE TABLE pacientes (codigo serial PRIMARY KEY, hc int NOT NULL UNIQUE, docum
     domcalle text, domnro text, dompiso text, domdpto text, domcp text, telefono text, telefono2 text,
     provincia int REFERENCES provincias, localidad int REFERENCES localidades, barrio int REFERENCES barrios,
     estadocivil int REFERENCES estadocivil, ocupacion int REFERENCES ocupaciones, religion int REFERENCES religiones,
-    sexo text, email text, otorgaturnoweb bool NOT NULL DEFAULT true, password text NOT NULL);
+    sexo text, email text, mutualafiliado text, mutualtipo text, otorgaturnoweb bool NOT NULL DEFAULT true,
+    password text NOT NULL);
 
 -- cada turno es un horario de un prestador (y del equipo, si es de estudios); libre hasta que un paciente lo reserva
 CREATE TABLE turnos (codigo serial PRIMARY KEY, fecha date NOT NULL, hora time NOT NULL,
@@ -227,10 +228,11 @@ CREATE FUNCTION spPacientesSelWeb(hc int DEFAULT NULL)
 RETURNS TABLE ("Codigo" int, "Nombre" text, "Apellido" text, "MutualCodigo" int, "DocumentoNro" int,
     "DomCalle" text, "DomNro" text, "DomPiso" text, "DomDpto" text, "DomCP" text, "telefono" text, "Telefono2" text,
     "provincia" int, "localidad" int, "Barrio" int, "EstadoCivil" int, "HC" int, "Ocupacion" int, "Sexo" text,
-    "Mutual" text, "OtorgaTurnoWeb" bool) LANGUAGE sql AS
+    "Mutual" text, "Email" text, "Religion" int, "MutualAfiliado" text, "MutualTipo" text,
+    "OtorgaTurnoWeb" bool) LANGUAGE sql AS
 $$ SELECT p.codigo, p.nombre, p.apellido, p.mutualcodigo, p.documentonro, p.domcalle, p.domnro, p.dompiso, p.domdpto,
           p.domcp, p.telefono, p.telefono2, p.provincia, p.localidad, p.barrio, p.estadocivil, p.hc, p.ocupacion, p.sexo,
-          m.nombre, p.otorgaturnoweb
+          m.nombre, p.email, p.religion, p.mutualafiliado, p.mutualtipo, p.otorgaturnoweb
    FROM pacientes p JOIN mutuales m ON m.codigo = p.mutualcodigo WHERE p.hc = spPacientesSelWeb.hc $$;
 
 CREATE FUNCTION spPacientesUpdPwd(hc int DEFAULT NULL, password text DEFAULT NULL)

@@ -50,11 +50,14 @@ namespace TurnosWeb.Tests
             Navegador navegador = Ingresar("30111222", "30111222");
             navegador.Get("frmPacienteModificar.aspx");
             Assert.Equal("SAN MARTIN", navegador.Valor("txtCalle"));
+            Assert.Equal("2001-30111222", navegador.Texto("lblNroAfiliado"));
+            Assert.Equal("Obligatorio", navegador.Texto("lblTipoAfiliado"));
             navegador.Enviar(new Dictionary<string, string> { ["cmbProvincia"] = navegador.Opcion("SANTA FE") }, eventTarget: "cmbProvincia");
             navegador.Enviar(new Dictionary<string, string> { ["cmbLocalidad"] = navegador.Opcion("ROSARIO") }, eventTarget: "cmbLocalidad");
             navegador.Enviar(new Dictionary<string, string>
             {
-                ["cmbBarrio"] = navegador.Opcion("PICHINCHA"), ["txtCalle"] = "CORRIENTES", ["txtTelefono"] = "0341-4000000"
+                ["cmbBarrio"] = navegador.Opcion("PICHINCHA"), ["txtCalle"] = "CORRIENTES", ["txtTelefono"] = "0341-4000000",
+                ["txtEmail"] = "maria@ejemplo.com", ["cmbReligion"] = navegador.Opcion("JUDIA")
             }, "btnGrabar");
             Assert.Equal("Se grabo con exito", navegador.Texto("lblMensaje"));
 
@@ -63,6 +66,8 @@ namespace TurnosWeb.Tests
             Assert.Equal("CORRIENTES", navegador.Valor("txtCalle"));
             Assert.Equal("0341-4000000", navegador.Valor("txtTelefono"));
             Assert.Equal(navegador.Opcion("PICHINCHA"), navegador.Valor("cmbBarrio"));
+            Assert.Equal("maria@ejemplo.com", navegador.Valor("txtEmail"));
+            Assert.Equal(navegador.Opcion("JUDIA"), navegador.Valor("cmbReligion"));
         }
 
         [Fact]

@@ -98,6 +98,10 @@ namespace Persistencia
                                              Ocupacion = item.Field<int?>("Ocupacion"),
                                              Sexo = item.Field<string>("Sexo"),
                                              MutualNombre = item.Field<string>("Mutual"),
+                                             Email = item.Field<string>("Email"),
+                                             Religión = item.Field<int?>("Religion"),
+                                             MutualAfiliado = item.Field<string>("MutualAfiliado"),
+                                             MutualTipo = item.Field<string>("MutualTipo"),
                                              OtorgaTurnoWeb = (item.Field<object>("OtorgaTurnoWeb").ToString().Trim().ToUpper().Equals("TRUE")) ? true:
                                                               (item.Field<object>("OtorgaTurnoWeb").ToString().Trim().ToUpper().Equals("1")) ? true : false
 
