@@ -31,6 +31,15 @@ namespace TurnosWeb.Tests
             }, "StepNextButtonButton");
             Assert.EndsWith("/Account/ChangePassword.aspx", navegador.Url.AbsolutePath);
 
+            // una direccion de vuelta de otro sitio no se sigue: queda en el sitio
+            navegador = new Navegador();
+            navegador.Get("Account/Register.aspx?ReturnUrl=" + WebUtility.UrlEncode("http://otro.example/"));
+            navegador.Enviar(new Dictionary<string, string>
+            {
+                ["UserName"] = usuario + "b", ["Password"] = "clave123", ["ConfirmPassword"] = "clave123", ["Email"] = usuario + "b@correo.example"
+            }, "StepNextButtonButton");
+            Assert.Equal(Navegador.Direccion, navegador.Url.ToString());
+
             navegador = Ingresar(usuario, "clave123");
             navegador.Get("Account/ChangePassword.aspx");
             navegador.Enviar(new Dictionary<string, string>

@@ -36,6 +36,9 @@ namespace TurnosWeb.Tests
         {
             Navegador navegador = Ingresar("30111222", "30111222");
             navegador.Get("frmPacienteConsultaTurnos.aspx");
+            // sin marcar ninguno vuelve la pagina con sus turnos
+            navegador.Enviar(boton: "btnImprimir");
+            Assert.Contains("PEREZ, JUAN", navegador.Texto("grvTurnos"));
             // la ecografia de los datos de ejemplo, de DIAGNOSTICO POR IMAGENES
             string dia = DateTime.Today.AddDays(5).ToString("dd/MM/yyyy");
             navegador.Enviar(new Dictionary<string, string> { [Casilla(navegador, dia)] = "on" }, "btnImprimir");

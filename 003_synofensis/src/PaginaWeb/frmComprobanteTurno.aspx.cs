@@ -9,9 +9,10 @@ public partial class frmComprobanteTurno : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
-        Entidad.Usuarios objU = new Entidad.Usuarios();
-        objU.Logueado = true;
-        objU.Tipo = "Paciente";
+        // el comprobante es del paciente que ingreso; sin ingreso se vuelve al login
+        Entidad.Usuarios objU = (Entidad.Usuarios)Session["objUsuario"];
+        if (objU == null || !objU.Logueado || objU.Tipo != "Paciente")
+            Response.Redirect("frmLogin.aspx");
 
 
         Session["objUsuario"] = objU;

@@ -222,7 +222,8 @@ namespace PaginaWeb
             }
             finally
             {
-                Response.End();
+                if (Response.IsRequestBeingRedirected)
+                    Response.End();
             }
         }
 

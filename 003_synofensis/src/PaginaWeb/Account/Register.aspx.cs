@@ -10,7 +10,10 @@ namespace PaginaWeb.Account
     {
         protected void Page_Load(object sender, EventArgs e)
         {
-            RegisterUser.ContinueDestinationPageUrl = Request.QueryString["ReturnUrl"];
+            // solo se vuelve a una direccion de este sitio
+            Uri uriVuelta;
+            if (Uri.TryCreate(Request.Url, Request.QueryString["ReturnUrl"], out uriVuelta) && uriVuelta.Host == Request.Url.Host)
+                RegisterUser.ContinueDestinationPageUrl = Request.QueryString["ReturnUrl"];
         }
 
         protected void RegisterUser_CreatedUser(object sender, EventArgs e)
