@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Linq;
+using System.Threading.Tasks;
 using Negocio;
 using Xunit;
 
@@ -49,6 +50,28 @@ namespace TurnosWeb.Tests
             // el SqlException de Mono repite el mensaje: alcanza con que empiece con el del procedimiento
             Assert.StartsWith("El turno seleccionado ya no está disponible, elija otro horario.",
                 objTurnos.AgregarTurno(Sitio.Cadena, turno, 30111222, 2, null));
+        }
+
+        [Fact]
+        public void Pedidos_a_la_vez_no_se_cierran_la_conexion_entre_si()
+        {
+            Parallel.For(0, 40, i => Assert.Equal(2, new ProvinciaBLL().Traer(Sitio.Cadena).Count));
+            // con la conexion ya abierta ConectarBD la devuelve
+            var conexion = new Persistencia.ConexionSqlDAL();
+            try
+            {
+                Assert.Same(conexion.ConectarBD(Sitio.Cadena), conexion.ConectarBD(Sitio.Cadena));
+            }
+            finally
+            {
+                Persistencia.ConexionSqlDAL.DesconectarBD();
+            }
+        }
+
+        [Fact]
+        public void Traer_estudio_trae_el_del_codigo_pedido()
+        {
+            Assert.Equal("ECOGRAFIA ABDOMINAL", new EstudioBLL().TraerEstudio(Sitio.Cadena, 1).Nombre);
         }
 
         [Fact]

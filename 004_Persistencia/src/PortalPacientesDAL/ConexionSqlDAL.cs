@@ -8,9 +8,10 @@ namespace Persistencia
     {
 
         // Creamos una variable del objeto SqlConnection
-        // private static es para que sea de uso compartido
-        private static SqlConnection cnn;
-        private static SqlTransaction qtr;
+        // private static es para que sea de uso compartido, y ThreadStatic para que cada
+        // pedido (su hilo) tenga la suya y ninguno cierre la de otro
+        [ThreadStatic] private static SqlConnection cnn;
+        [ThreadStatic] private static SqlTransaction qtr;
 
         // Declaramos una propiedad para acceder a cnn
         public SqlConnection Conexion
@@ -65,7 +66,7 @@ namespace Persistencia
                     return cnn;
                 }
                 else
-                    return null;
+                    return cnn; // ya abierta: se usa la misma
 
             }
 

@@ -58,8 +58,8 @@ namespace Persistencia
                 SqlConnection objConCentro = objConexion.ConectarBD(strCadena);
 
                 objCmd = new SqlCommand("spEstudiosSelWeb", objConCentro);
-                objCmd.Parameters.Add(new SqlParameter("@Codigo", null));
-                objCmd.Parameters.Add(new SqlParameter("@Mutual", Turno));
+                objCmd.Parameters.Add(new SqlParameter("@Codigo", Turno));
+                objCmd.Parameters.Add(new SqlParameter("@Mutual", null));
                 objCmd.CommandType = CommandType.StoredProcedure;
 
                 DataTable dt = new DataTable();
