@@ -9,10 +9,10 @@ namespace TurnosWeb.Tests
     // Account/: registro, ingreso y cambio de contraseña sobre el proveedor de membresia en memoria
     public class CuentaTests
     {
-        private static Navegador Ingresar(string usuario, string clave)
+        private static Navegador Ingresar(string usuario, string clave, string pagina = "Account/Login.aspx")
         {
             var navegador = new Navegador();
-            navegador.Get("Account/Login.aspx");
+            navegador.Get(pagina);
             navegador.Enviar(new Dictionary<string, string> { ["UserName"] = usuario, ["Password"] = clave }, "LoginButton");
             return navegador;
         }
@@ -38,6 +38,9 @@ namespace TurnosWeb.Tests
             {
                 ["UserName"] = usuario + "b", ["Password"] = "clave123", ["ConfirmPassword"] = "clave123", ["Email"] = usuario + "b@correo.example"
             }, "StepNextButtonButton");
+            Assert.Equal(Navegador.Direccion, navegador.Url.ToString());
+            // ni al ingresar
+            navegador = Ingresar(usuario, "clave123", "Account/Login.aspx?ReturnUrl=" + WebUtility.UrlEncode("http://otro.example/"));
             Assert.Equal(Navegador.Direccion, navegador.Url.ToString());
 
             navegador = Ingresar(usuario, "clave123");

@@ -12,7 +12,7 @@
             Ingrese su usuario y contraseña.
             <asp:HyperLink ID="RegisterHyperLink" runat="server" EnableViewState="false">Regístrese</asp:HyperLink> si no tiene una cuenta.
         </p>
-        <asp:Login ID="LoginUser" runat="server" EnableViewState="false" TitleText="" UserNameLabelText="Usuario:"
+        <asp:Login ID="LoginUser" runat="server" EnableViewState="false" OnLoggedIn="LoginUser_LoggedIn" TitleText="" UserNameLabelText="Usuario:"
             PasswordLabelText="Contraseña:" RememberMeText="Recordarme" LoginButtonText="Ingresar"
             FailureText="Usuario o contraseña incorrectos. Intente nuevamente." />
     </form>

@@ -1,5 +1,6 @@
 using System;
 using System.Web;
+using System.Web.Security;
 
 namespace PaginaWeb.Account
 {
@@ -8,6 +9,14 @@ namespace PaginaWeb.Account
         protected void Page_Load(object sender, EventArgs e)
         {
             RegisterHyperLink.NavigateUrl = "Register.aspx?ReturnUrl=" + HttpUtility.UrlEncode(Request.QueryString["ReturnUrl"]);
+        }
+
+        protected void LoginUser_LoggedIn(object sender, EventArgs e)
+        {
+            // como al registrarse, solo se vuelve a una direccion de este sitio
+            Uri uriVuelta;
+            if (!Uri.TryCreate(Request.Url, Request.QueryString["ReturnUrl"], out uriVuelta) || uriVuelta.Host != Request.Url.Host)
+                Response.Redirect(FormsAuthentication.DefaultUrl);
         }
     }
 }
