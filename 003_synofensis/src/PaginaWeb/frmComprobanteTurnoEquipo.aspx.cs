@@ -14,8 +14,6 @@ public partial class frmComprobanteTurnoEquipo : System.Web.UI.Page
         if (objU == null || !objU.Logueado || objU.Tipo != "Paciente")
             Response.Redirect("frmLogin.aspx");
 
-
-        Session["objUsuario"] = objU;
         Session["objUsuarioB"] = true;
 
         Entidad.Turnos objTurno = frmComprobanteTurno.MostrarTurno(Session, lblFecha, lblHora, lblPrestador, lblEspecialidad, lblPaciente);

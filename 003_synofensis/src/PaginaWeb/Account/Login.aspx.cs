@@ -14,8 +14,7 @@ namespace PaginaWeb.Account
         protected void LoginUser_LoggedIn(object sender, EventArgs e)
         {
             // como al registrarse, solo se vuelve a una direccion de este sitio
-            Uri uriVuelta;
-            if (!Uri.TryCreate(Request.Url, Request.QueryString["ReturnUrl"], out uriVuelta) || uriVuelta.Host != Request.Url.Host)
+            if (!Register.VueltaDeEsteSitio(Request))
                 Response.Redirect(FormsAuthentication.DefaultUrl);
         }
     }

@@ -10,10 +10,15 @@ namespace PaginaWeb.Account
     {
         protected void Page_Load(object sender, EventArgs e)
         {
-            // solo se vuelve a una direccion de este sitio
-            Uri uriVuelta;
-            if (Uri.TryCreate(Request.Url, Request.QueryString["ReturnUrl"], out uriVuelta) && uriVuelta.Host == Request.Url.Host)
+            if (VueltaDeEsteSitio(Request))
                 RegisterUser.ContinueDestinationPageUrl = Request.QueryString["ReturnUrl"];
+        }
+
+        // Solo se vuelve a una direccion de este sitio; lo usa tambien Login.aspx al ingresar
+        public static bool VueltaDeEsteSitio(HttpRequest request)
+        {
+            Uri uriVuelta;
+            return Uri.TryCreate(request.Url, request.QueryString["ReturnUrl"], out uriVuelta) && uriVuelta.Host == request.Url.Host;
         }
 
         protected void RegisterUser_CreatedUser(object sender, EventArgs e)
