@@ -1,7 +1,7 @@
 #!/usr/bin/env bash
 # Prepara la base de datos Turnos en el cluster de PostgreSQL de Debian: lo inicia si esta
 # detenido, (re)crea los roles (el login de la aplicacion y el de cada prestador de ejemplo)
-# y la base, y carga el esquema y los datos de ejemplo de 004_Persistencia/sql.
+# y la base, y carga el esquema y los datos de ejemplo de Persistencia/sql.
 # Con --si-no-existe deja la base como esta si ya existe.
 set -euo pipefail
 cd "$(dirname "$0")/.."
@@ -27,4 +27,4 @@ CREATE DATABASE "Turnos" OWNER turnosweb;
 SQL
 
 PGPASSWORD=turnosweb psql -Xq -v ON_ERROR_STOP=1 -h 127.0.0.1 -U turnosweb -d Turnos \
-    -f 004_Persistencia/sql/esquema.sql -f 004_Persistencia/sql/datos.sql
+    -f Persistencia/sql/esquema.sql -f Persistencia/sql/datos.sql

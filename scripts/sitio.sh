@@ -27,7 +27,7 @@ trap 'exit 130' INT TERM
 
 dotnet stubs/SqlServer/bin/Debug/net10.0/SqlServer.dll > .run/sqlserver.log 2>&1 &
 procesos+=($!)
-fastcgi-mono-server4 /applications=/:"$raiz/003_synofensis/src/PaginaWeb" /socket=tcp:127.0.0.1:9000 > .run/fastcgi.log 2>&1 &
+fastcgi-mono-server4 /applications=/:"$raiz/PaginaWeb" /socket=tcp:127.0.0.1:9000 > .run/fastcgi.log 2>&1 &
 procesos+=($!)
 nginx -p "$raiz/" -c scripts/nginx.conf &
 procesos+=($!)

@@ -7,7 +7,7 @@
 // - RPC "spX @A=..." => SELECT * FROM spx(a => ...); los parametros marcados "default" no se
 //   pasan, para que la funcion use su valor por defecto.
 // - Las filas vuelven como filas TDS; un error de PostgreSQL vuelve como ERROR de TDS.
-// Solo lo que usan los DAL de 004_Persistencia.
+// Solo lo que usan los DAL de Persistencia.
 using System.Net;
 using System.Net.Sockets;
 using System.Text;

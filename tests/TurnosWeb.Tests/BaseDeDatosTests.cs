@@ -7,7 +7,7 @@ using Xunit;
 
 namespace TurnosWeb.Tests
 {
-    // El contrato de la base (stubs/SqlServer + 004_Persistencia/sql) a traves de los DAL/BLL del proyecto.
+    // El contrato de la base (stubs/SqlServer + Persistencia/sql) a traves de los DAL/BLL del proyecto.
     public class BaseDeDatosTests
     {
         private static readonly DateTime Hoy = DateTime.Today;

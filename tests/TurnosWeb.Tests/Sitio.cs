@@ -19,7 +19,7 @@ namespace TurnosWeb.Tests
         {
             string dir = Directory.GetCurrentDirectory();
             while (!File.Exists(Path.Combine(dir, "TurnosWeb.slnx"))) dir = Path.GetDirectoryName(dir);
-            return Path.Combine(dir, "003_synofensis", "src", "PaginaWeb");
+            return Path.Combine(dir, "PaginaWeb");
         }
     }
 }

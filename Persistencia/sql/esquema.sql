@@ -1,5 +1,5 @@
 -- Base de datos Turnos: tablas y los procedimientos almacenados que llaman los DAL de
--- 004_Persistencia, escritos como funciones de PostgreSQL (el stand-in de SQL Server de
+-- Persistencia, escritos como funciones de PostgreSQL (el stand-in de SQL Server de
 -- stubs/SqlServer traduce cada "EXEC spX @A = ..." a "SELECT * FROM spx(a => ...)").
 -- Los parametros que el DAL manda sin valor llegan como "default": todos tienen DEFAULT NULL.
 -- Dentro de cada funcion los parametros se nombran con el nombre de la funcion delante
