@@ -21,12 +21,12 @@ namespace Negocio
             }
         }
 
-        public DataTable TraerAgendaEsquipo(string strCadena, int intMutal, int intEstudio)
+        public DataTable TraerAgendaEquipo(string strCadena, int intMutual, int intEstudio)
         {
             try
             {
                 AgendaDAL objPersistencia = new AgendaDAL();
-                return objPersistencia.TraerAgendaEsquipo(strCadena, intMutal, intEstudio);
+                return objPersistencia.TraerAgendaEquipo(strCadena, intMutual, intEstudio);
             }
             catch (Exception)
             {

@@ -22,12 +22,12 @@ namespace Negocio
                 throw;
             }
         }
-        public Estudio TraerEstudio(string strCadena, int  Turno)
+        public Estudio TraerEstudio(string strCadena, int intEstudio)
         {
             try
             {
                 EstudiosDAL obj = new EstudiosDAL();
-                return obj.TraerEstudio(strCadena, Turno);
+                return obj.TraerEstudio(strCadena, intEstudio);
             }
             catch (Exception)
             {

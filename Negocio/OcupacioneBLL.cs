@@ -11,8 +11,8 @@ namespace Negocio
         {
             try
             {
-                OcupacionesDAL objsOcupacionesDAL = new OcupacionesDAL();
-                return objsOcupacionesDAL.Traer(strCadena);
+                OcupacionesDAL objOcupacionesDAL = new OcupacionesDAL();
+                return objOcupacionesDAL.Traer(strCadena);
             }
             catch (Exception ex)
             {

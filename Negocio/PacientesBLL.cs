@@ -115,12 +115,12 @@ namespace Negocio
                 throw;
             }
         }
-        public bool ModificarPaciente(string srtCadena, Pacientes objPaciente)
+        public bool ModificarPaciente(string strCadena, Pacientes objPaciente)
         {
             try
             {
                 Persistencia.PacientesDAL objPacientesDAL = new PacientesDAL();
-                return objPacientesDAL.ModificarPaciente(srtCadena, objPaciente);
+                return objPacientesDAL.ModificarPaciente(strCadena, objPaciente);
 
             }
             catch (Exception)

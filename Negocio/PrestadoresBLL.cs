@@ -100,7 +100,7 @@ namespace Negocio
             try
             {
                 PrestadoresDAL objPersistencia = new PrestadoresDAL();
-                return objPersistencia.dtTraerDiarioDeTurnosEvrodex(strCadena, intPrestador, dtFecha);
+                return objPersistencia.dtTraerDiarioDeTurnosCetes(strCadena, intPrestador, dtFecha);
 
             }
             catch (Exception)

@@ -26,7 +26,7 @@ namespace PaginaWeb
             {
                 Session["intEspecialidad"] = null;
                 Session["intEspecialidad"] = intEspecialidad;
-                CargarCombiEspecialidad();
+                CargarComboEspecialidad();
                 
             }
             else
@@ -36,7 +36,7 @@ namespace PaginaWeb
         }
         #region "Metodos"
 
-        private void CargarCombiEspecialidad()
+        private void CargarComboEspecialidad()
         {
             try
             {

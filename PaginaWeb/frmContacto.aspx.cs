@@ -27,7 +27,7 @@ namespace PaginaWeb
                 lblSubtitulo.Text = "Contáctese con nosotros a través de los siguientes Medios:";
 
                 
-                string strResultado;
+                string strConexion;
                 Entidad.Conexion objConexion = (Entidad.Conexion)Session["objConexion"];
                 ServiciosBLL objServicio = new ServiciosBLL();
                 Entidad.Servicios objServ = new Entidad.Servicios();
@@ -47,9 +47,9 @@ namespace PaginaWeb
 
 
 
-                strResultado = objConexion.Cadena;
+                strConexion = objConexion.Cadena;
                 //traer Servicios
-                List<Entidad.Servicios> listServicios = objServicio.TraerServicioCentral(strResultado);
+                List<Entidad.Servicios> listServicios = objServicio.TraerServicioCentral(strConexion);
                 //Ponemos los datos del único servicio
                 foreach (Entidad.Servicios item in listServicios)
                 {

@@ -10,7 +10,7 @@ namespace PaginaWeb
         #region "Variables"
 
         public string strCadenaConexion;
-        public string srtHC;
+        public string strHC;
         public int intPrestador;
         private List<int> FilasSeleccionadasList = new List<int>();
 
@@ -194,11 +194,11 @@ namespace PaginaWeb
 
                     for (int i = 0; i < grvTurnos.Rows.Count; i++)
                     {
-                        int numeroTurnp = System.Int32.Parse(grvTurnos.DataKeys[i].Value.ToString());
+                        int numeroTurno = System.Int32.Parse(grvTurnos.DataKeys[i].Value.ToString());
                         System.Web.UI.WebControls.CheckBox chkbox = (System.Web.UI.WebControls.CheckBox)grvTurnos.Rows[i].FindControl("chk");
                         if (chkbox.Checked == true)
                         {
-                            Session["Turno"] = numeroTurnp;
+                            Session["Turno"] = numeroTurno;
                             string AreaAtencion = grvTurnos.Rows[i].Cells[4].Text;
                             Session["VolverComprobante"] = "../frmPacienteConsultaTurnos.aspx";
                             

@@ -149,7 +149,7 @@ namespace PaginaWeb
                 //solicitamos la agenda del equipo
                 if (intEstudio != 0)
                 {
-                    dtAgendaEstudio = objAgenda.TraerAgendaEsquipo(strConexion, int.Parse(objPaciente.CodMutual.ToString()), intEstudio);
+                    dtAgendaEstudio = objAgenda.TraerAgendaEquipo(strConexion, int.Parse(objPaciente.CodMutual.ToString()), intEstudio);
                     Session["dtAgendaEstudio"] = dtAgendaEstudio;  
                 }
                 
@@ -519,7 +519,7 @@ namespace PaginaWeb
                     Session["Prestador"] = int.Parse(cmbPrestadores.SelectedValue.ToString());
                     Pacientes objPaciente = (Pacientes)Session["objPaciente"];
 
-                    int paci = int.Parse(cmbPrestadores.SelectedValue);
+                    int intPrestadorSeleccionado = int.Parse(cmbPrestadores.SelectedValue);
 
                     if (objPaciente == null)
                     {
@@ -587,14 +587,14 @@ namespace PaginaWeb
                        
                         if(listPrestadores.Count!=0)
                         {
-                            var resutlado = listPrestadores.FindIndex(x => x.Codigo == paci);
+                            var resultado = listPrestadores.FindIndex(x => x.Codigo == intPrestadorSeleccionado);
 
-                            if (resutlado != -1)
+                            if (resultado != -1)
                             {
 
-                                if (listPrestadores[resutlado].NotaWeb.ToString().Trim() != string.Empty)
+                                if (listPrestadores[resultado].NotaWeb.ToString().Trim() != string.Empty)
                                 {
-                                    string mensaje = "Nota: " + listPrestadores[resutlado].NotaWeb;
+                                    string mensaje = "Nota: " + listPrestadores[resultado].NotaWeb;
                                     lbSubtitulo.Text = mensaje;
                                     lbSubtitulo.Visible = true;
                                 }
@@ -650,9 +650,9 @@ namespace PaginaWeb
             TurnosBLL objTurno = new TurnosBLL();
             try
             {
-                bool blnAtiende = objTurno.blnControlaPrimeraVez(((Conexion)Session["objConexion"]).Cadena, int.Parse(Session["Prestador"].ToString()),
+                bool blnPrimeraVez = objTurno.blnControlaPrimeraVez(((Conexion)Session["objConexion"]).Cadena, int.Parse(Session["Prestador"].ToString()),
                      int.Parse(((Usuarios)Session["objUsuario"]).HC));
-                return blnAtiende;
+                return blnPrimeraVez;
             }
             catch (Exception ex)
             {
@@ -806,8 +806,8 @@ namespace PaginaWeb
                     
                     if (intHCPaciente == 0)
                         intHCPaciente = Convert.ToInt32(Session["Hc"]); 
-                    List<Pacientes> listPaciete = objPaciente.Traer(strConexion, intHCPaciente);
-                    foreach (Pacientes pac in listPaciete)
+                    List<Pacientes> listPaciente = objPaciente.Traer(strConexion, intHCPaciente);
+                    foreach (Pacientes pac in listPaciente)
                     {
                         objPacienteBD = pac;
                     }

@@ -94,19 +94,19 @@ namespace PaginaWeb
 
                     if (dtDiarioTurnos.Rows.Count != 0)
                     {
-                        foreach (DataRow dtTurnos in dtDiarioTurnos.Rows)
+                        foreach (DataRow drTurno in dtDiarioTurnos.Rows)
                         {
-                            if (dtfechaSeleccionada == DateTime.Parse(dtTurnos["Fecha"].ToString()))
+                            if (dtfechaSeleccionada == DateTime.Parse(drTurno["Fecha"].ToString()))
                             {
-                                if (!string.IsNullOrEmpty(dtTurnos["Cancelado"].ToString()))
+                                if (!string.IsNullOrEmpty(drTurno["Cancelado"].ToString()))
                                 {
-                                    if ((bool)dtTurnos["Cancelado"])
+                                    if ((bool)drTurno["Cancelado"])
                                     {
                                         cancelados++;
                                     }
                                 }
 
-                                if (dtTurnos[4].ToString().Trim() == String.Empty)
+                                if (drTurno[4].ToString().Trim() == String.Empty)
                                 {
                                     tomados++;
                                 }

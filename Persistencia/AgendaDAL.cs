@@ -44,7 +44,7 @@ namespace Persistencia
 
         }
 
-        public DataTable TraerAgendaEsquipo(string strCadena, int intMutal, int intEstudio)
+        public DataTable TraerAgendaEquipo(string strCadena, int intMutual, int intEstudio)
         {
             SqlCommand objCmd = new SqlCommand();
             try
@@ -53,7 +53,7 @@ namespace Persistencia
                 SqlConnection objConCentro = objConexion.ConectarBD(strCadena);
 
                 objCmd = new SqlCommand("spEquiposTurnosSelWeb", objConCentro);
-                objCmd.Parameters.Add(new SqlParameter("@Mutual", intMutal));
+                objCmd.Parameters.Add(new SqlParameter("@Mutual", intMutual));
                 objCmd.Parameters.Add(new SqlParameter("@Estudio", intEstudio));
                 objCmd.CommandType = CommandType.StoredProcedure;
 

@@ -11,7 +11,7 @@ namespace Persistencia
         // private static es para que sea de uso compartido, y ThreadStatic para que cada
         // pedido (su hilo) tenga la suya y ninguno cierre la de otro
         [ThreadStatic] private static SqlConnection cnn;
-        [ThreadStatic] private static SqlTransaction qtr;
+        [ThreadStatic] private static SqlTransaction trn;
 
         // Declaramos una propiedad para acceder a cnn
         public SqlConnection Conexion
@@ -29,11 +29,11 @@ namespace Persistencia
         {
             get
             {
-                return qtr;
+                return trn;
             }
             set
             {
-                qtr = value;
+                trn = value;
             }
         }
 

@@ -8,7 +8,7 @@ namespace Persistencia
 {
     public class EstudiosDAL
     {
-        public List<Estudio> TraerEstudios(string strCadena, int itnMutual)
+        public List<Estudio> TraerEstudios(string strCadena, int intMutual)
         {
             SqlCommand objCmd = new SqlCommand();
             try
@@ -18,7 +18,7 @@ namespace Persistencia
 
                 objCmd = new SqlCommand("spEstudiosSelWeb", objConCentro);
                 objCmd.Parameters.Add(new SqlParameter("@Codigo", null));
-                objCmd.Parameters.Add(new SqlParameter("@Mutual", itnMutual));
+                objCmd.Parameters.Add(new SqlParameter("@Mutual", intMutual));
                 objCmd.CommandType = CommandType.StoredProcedure;
 
                 DataTable dt = new DataTable();
@@ -49,7 +49,7 @@ namespace Persistencia
 
         }
 
-        public Estudio TraerEstudio(string strCadena, int Turno)
+        public Estudio TraerEstudio(string strCadena, int intEstudio)
         {
             SqlCommand objCmd = new SqlCommand();
             try
@@ -58,7 +58,7 @@ namespace Persistencia
                 SqlConnection objConCentro = objConexion.ConectarBD(strCadena);
 
                 objCmd = new SqlCommand("spEstudiosSelWeb", objConCentro);
-                objCmd.Parameters.Add(new SqlParameter("@Codigo", Turno));
+                objCmd.Parameters.Add(new SqlParameter("@Codigo", intEstudio));
                 objCmd.Parameters.Add(new SqlParameter("@Mutual", null));
                 objCmd.CommandType = CommandType.StoredProcedure;
 
@@ -109,37 +109,37 @@ namespace Persistencia
                 Horarios.Columns.Add("Jueves");
                 Horarios.Columns.Add("Viernes");
                 Horarios.Columns.Add("Sabado");
-                DataRow HorarioMaña = Horarios.NewRow();
+                DataRow HorarioMañana = Horarios.NewRow();
                 DataRow HorarioTarde = Horarios.NewRow();
                 foreach (DataRow dtroActual in dt.Rows)
                 {
                     if (dtroActual["DomDeM"].ToString() != "" && dtroActual["DomHaM"].ToString() != "")
                     {
-                        HorarioMaña["Domingo"] = DateTime.Parse(dtroActual["DomDeM"].ToString()).ToString("hh:mm tt", System.Globalization.CultureInfo.InvariantCulture) + " a " + DateTime.Parse(dtroActual["DomHaM"].ToString()).ToString("hh:mm tt", System.Globalization.CultureInfo.InvariantCulture);
+                        HorarioMañana["Domingo"] = DateTime.Parse(dtroActual["DomDeM"].ToString()).ToString("hh:mm tt", System.Globalization.CultureInfo.InvariantCulture) + " a " + DateTime.Parse(dtroActual["DomHaM"].ToString()).ToString("hh:mm tt", System.Globalization.CultureInfo.InvariantCulture);
                     }
                     if (dtroActual["LunDeM"].ToString() != "" && dtroActual["LunHaM"].ToString() != "")
                     {
-                        HorarioMaña["Lunes"] = DateTime.Parse(dtroActual["LunDeM"].ToString()).ToString("hh:mm tt", System.Globalization.CultureInfo.InvariantCulture) + " a " + DateTime.Parse(dtroActual["LunHaM"].ToString()).ToString("hh:mm tt", System.Globalization.CultureInfo.InvariantCulture);
+                        HorarioMañana["Lunes"] = DateTime.Parse(dtroActual["LunDeM"].ToString()).ToString("hh:mm tt", System.Globalization.CultureInfo.InvariantCulture) + " a " + DateTime.Parse(dtroActual["LunHaM"].ToString()).ToString("hh:mm tt", System.Globalization.CultureInfo.InvariantCulture);
                     }
                     if (dtroActual["MarDeM"].ToString() != "" && dtroActual["MarHaM"].ToString() != "")
                     {
-                        HorarioMaña["Martes"] = DateTime.Parse(dtroActual["MarDeM"].ToString()).ToString("hh:mm tt", System.Globalization.CultureInfo.InvariantCulture) + " a " + DateTime.Parse(dtroActual["MarHaM"].ToString()).ToString("hh:mm tt", System.Globalization.CultureInfo.InvariantCulture);
+                        HorarioMañana["Martes"] = DateTime.Parse(dtroActual["MarDeM"].ToString()).ToString("hh:mm tt", System.Globalization.CultureInfo.InvariantCulture) + " a " + DateTime.Parse(dtroActual["MarHaM"].ToString()).ToString("hh:mm tt", System.Globalization.CultureInfo.InvariantCulture);
                     }
                     if (dtroActual["MieDeM"].ToString() != "" && dtroActual["MieHaM"].ToString() != "")
                     {
-                        HorarioMaña["Miercoles"] = DateTime.Parse(dtroActual["MieDeM"].ToString()).ToString("hh:mm tt", System.Globalization.CultureInfo.InvariantCulture) + " a " + DateTime.Parse(dtroActual["MieHaM"].ToString()).ToString("hh:mm tt", System.Globalization.CultureInfo.InvariantCulture);
+                        HorarioMañana["Miercoles"] = DateTime.Parse(dtroActual["MieDeM"].ToString()).ToString("hh:mm tt", System.Globalization.CultureInfo.InvariantCulture) + " a " + DateTime.Parse(dtroActual["MieHaM"].ToString()).ToString("hh:mm tt", System.Globalization.CultureInfo.InvariantCulture);
                     }
                     if (dtroActual["JueDeM"].ToString() != "" && dtroActual["JueHaM"].ToString() != "")
                     {
-                        HorarioMaña["Jueves"] = DateTime.Parse(dtroActual["JueDeM"].ToString()).ToString("hh:mm tt", System.Globalization.CultureInfo.InvariantCulture) + " a " + DateTime.Parse(dtroActual["JueHaM"].ToString()).ToString("hh:mm tt", System.Globalization.CultureInfo.InvariantCulture);
+                        HorarioMañana["Jueves"] = DateTime.Parse(dtroActual["JueDeM"].ToString()).ToString("hh:mm tt", System.Globalization.CultureInfo.InvariantCulture) + " a " + DateTime.Parse(dtroActual["JueHaM"].ToString()).ToString("hh:mm tt", System.Globalization.CultureInfo.InvariantCulture);
                     }
                     if (dtroActual["VieDeM"].ToString() != "" && dtroActual["VieHaM"].ToString() != "")
                     {
-                        HorarioMaña["Viernes"] = DateTime.Parse(dtroActual["VieDeM"].ToString()).ToString("hh:mm tt", System.Globalization.CultureInfo.InvariantCulture) + " a " + DateTime.Parse(dtroActual["VieHaM"].ToString()).ToString("hh:mm tt", System.Globalization.CultureInfo.InvariantCulture);
+                        HorarioMañana["Viernes"] = DateTime.Parse(dtroActual["VieDeM"].ToString()).ToString("hh:mm tt", System.Globalization.CultureInfo.InvariantCulture) + " a " + DateTime.Parse(dtroActual["VieHaM"].ToString()).ToString("hh:mm tt", System.Globalization.CultureInfo.InvariantCulture);
                     }
                     if (dtroActual["SabDeM"].ToString() != "" && dtroActual["SabHaM"].ToString() != "")
                     {
-                        HorarioMaña["Sabado"] = DateTime.Parse(dtroActual["SabDeM"].ToString()).ToString("hh:mm tt", System.Globalization.CultureInfo.InvariantCulture) + " a " + DateTime.Parse(dtroActual["SabHaM"].ToString()).ToString("hh:mm tt", System.Globalization.CultureInfo.InvariantCulture);
+                        HorarioMañana["Sabado"] = DateTime.Parse(dtroActual["SabDeM"].ToString()).ToString("hh:mm tt", System.Globalization.CultureInfo.InvariantCulture) + " a " + DateTime.Parse(dtroActual["SabHaM"].ToString()).ToString("hh:mm tt", System.Globalization.CultureInfo.InvariantCulture);
                     }
                     if (dtroActual["DomDeT"].ToString() != "" && dtroActual["DomHaT"].ToString() != "")
                     {
@@ -169,7 +169,7 @@ namespace Persistencia
                     {
                         HorarioTarde["Sabado"] = DateTime.Parse(dtroActual["SabDeT"].ToString()).ToString("hh:mm tt", System.Globalization.CultureInfo.InvariantCulture) + " a " + DateTime.Parse(dtroActual["SabHaT"].ToString()).ToString("hh:mm tt", System.Globalization.CultureInfo.InvariantCulture);
                     }
-                    Horarios.Rows.Add(HorarioMaña);
+                    Horarios.Rows.Add(HorarioMañana);
                     Horarios.Rows.Add(HorarioTarde);
                 }
                 return Horarios;

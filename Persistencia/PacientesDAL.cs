@@ -56,7 +56,7 @@ namespace Persistencia
             }
         }
 
-        public List<Pacientes> Traer(string strCadena, int strHC)
+        public List<Pacientes> Traer(string strCadena, int intHC)
         {
             SqlCommand cmd = new SqlCommand();
             try
@@ -65,7 +65,7 @@ namespace Persistencia
                 SqlConnection connLocal = objConexion.ConectarBD(strCadena);
 
                 cmd = new SqlCommand("spPacientesSelWeb", connLocal);
-                cmd.Parameters.Add(new SqlParameter("@HC", strHC));
+                cmd.Parameters.Add(new SqlParameter("@HC", intHC));
                 cmd.CommandType = CommandType.StoredProcedure;
 
                 DataTable dt = new DataTable();
@@ -311,14 +311,14 @@ namespace Persistencia
             }
 
         }
-        public bool ModificarPaciente(string srtCadena, Pacientes objPaciente)
+        public bool ModificarPaciente(string strCadena, Pacientes objPaciente)
         {
             SqlCommand cmd = new SqlCommand();
 
             try
             {
                 ConexionSqlDAL objConexion = new ConexionSqlDAL();
-                SqlConnection connLocal = objConexion.ConectarBD(srtCadena);
+                SqlConnection connLocal = objConexion.ConectarBD(strCadena);
 
                 cmd = new SqlCommand("spPacientesUpdWeb", connLocal);
                 cmd.Parameters.Add(new SqlParameter("@HC", objPaciente.Hc));

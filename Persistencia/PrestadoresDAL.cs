@@ -168,12 +168,12 @@ namespace Persistencia
                 cmdTraer.Parameters.Add(new SqlParameter("@Mutual", intMutual));
                 cmdTraer.CommandType = CommandType.StoredProcedure;
 
-                int address = Convert.ToInt32(cmdTraer.ExecuteScalar());
+                int intFilas = Convert.ToInt32(cmdTraer.ExecuteScalar());
                 cmdTraer.Dispose();
 
                 ConexionSqlDAL.DesconectarBD();
 
-                if (address == 0)
+                if (intFilas == 0)
                 {
                     return true;
                 }
@@ -355,7 +355,7 @@ namespace Persistencia
             }
         }
 
-        public DataTable dtTraerDiarioDeTurnosEvrodex(string strCadena, int intPrestador, DateTime dtFecha)
+        public DataTable dtTraerDiarioDeTurnosCetes(string strCadena, int intPrestador, DateTime dtFecha)
         {
             SqlCommand cmdTraer = new SqlCommand();
 

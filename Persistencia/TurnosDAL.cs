@@ -468,9 +468,9 @@ namespace Persistencia
                 DataTable dt = new DataTable();
                 dt.Load(cmd.ExecuteReader());
 
-                SqlDataAdapter dtseleccionado = new SqlDataAdapter(cmd);
+                SqlDataAdapter da = new SqlDataAdapter(cmd);
                 DataSet ds = new DataSet();
-                dtseleccionado.Fill(ds, "turnos");
+                da.Fill(ds, "turnos");
 
                 var turnoT = ds.Tables[0].AsEnumerable().Select(
                     item => new Turnos
