@@ -24,7 +24,6 @@ namespace PaginaWeb
 
             if (!IsPostBack)
             {
-                Session["intEspecialidad"] = null;
                 Session["intEspecialidad"] = intEspecialidad;
                 CargarComboEspecialidad();
                 

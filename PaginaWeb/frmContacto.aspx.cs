@@ -30,8 +30,7 @@ namespace PaginaWeb
                 string strConexion;
                 Entidad.Conexion objConexion = (Entidad.Conexion)Session["objConexion"];
                 ServiciosBLL objServicio = new ServiciosBLL();
-                Entidad.Servicios objServ = new Entidad.Servicios();
-                objServ = (Entidad.Servicios)Session["Servicio"];
+                Entidad.Servicios objServ = (Entidad.Servicios)Session["Servicio"];
 
 
                 if (objServ.Establecimiento == 24)

@@ -47,8 +47,7 @@ namespace PaginaWeb
 
         protected void btnIngresar_Click(object sender, EventArgs e)
         {
-            Entidad.Usuarios usu = new Entidad.Usuarios();
-            usu = (Usuarios)Session["objUsuario"];
+            Entidad.Usuarios usu = (Usuarios)Session["objUsuario"];
             if (usu.Tipo == "Paciente")
             {
                 LoguearPaciente();
@@ -61,12 +60,10 @@ namespace PaginaWeb
 
         private void SeteoLabel()
         {
-            Entidad.Usuarios usu = new Entidad.Usuarios();
-            usu = (Usuarios)Session["objUsuario"];
+            Entidad.Usuarios usu = (Usuarios)Session["objUsuario"];
 
 
-            Entidad.Servicios servicio = new Entidad.Servicios();
-            servicio = (Servicios)Session["Servicio"];
+            Entidad.Servicios servicio = (Servicios)Session["Servicio"];
 
             if (servicio.Establecimiento == 1)
             {
@@ -168,7 +165,7 @@ namespace PaginaWeb
             catch (Exception ex)
             {
                 LimpiarPantalla();
-                lblMensaje.Text = ex.Message.ToString();
+                lblMensaje.Text = ex.Message;
             }
         }
         private void LoguearPrestador()
@@ -176,7 +173,6 @@ namespace PaginaWeb
             String sConexion;
             int iPrestador = 0;
             Negocio.PrestadoresBLL oPrestadores = new Negocio.PrestadoresBLL();
-            Entidad.Usuarios oUsuario = new Entidad.Usuarios();
             
             lblMensaje.Text = "";
             try
@@ -204,7 +200,7 @@ namespace PaginaWeb
             catch (Exception ex)
             {
                 LimpiarPantalla();
-                lblMensaje.Text = ex.Message.ToString();
+                lblMensaje.Text = ex.Message;
             }
         }
 
@@ -229,19 +225,17 @@ namespace PaginaWeb
             String strUsuario = "";
             String strContraseña = "";
             int i = 0;
-            String strAuxConexion;
             String[] miArreglo = strConexion.Split(';');
             foreach (string item in miArreglo)
             {
-                strAuxConexion = item;
                 if (i == 2)//encuentra usuario de bd
                 {
-                    strUsuario = strAuxConexion.ToString();
+                    strUsuario = item;
                 }
 
                 if (i == 3)//encuentra password de bd
                 {
-                    strContraseña = strAuxConexion.ToString();
+                    strContraseña = item;
                 }
                 i++;
             }

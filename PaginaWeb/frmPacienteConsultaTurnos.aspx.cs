@@ -60,7 +60,7 @@ namespace PaginaWeb
                         {
                             foreach (int item in FilasSeleccionadasList)
                             {
-                                if (System.Int32.Parse(item.ToString()) == numeroFila)
+                                if (item == numeroFila)
                                 {
                                     System.Web.UI.WebControls.CheckBox chkbox = (System.Web.UI.WebControls.CheckBox)grvTurnos.Rows[i].FindControl("chk");
                                     chkbox.Checked = true;

@@ -68,58 +68,58 @@ public partial class frmPacienteModificar : System.Web.UI.Page
             objPaciente.Piso = txtPiso.Text;
             objPaciente.Dpto = txtDepartamento.Text;
             objPaciente.CP = txtCP.Text;
-            if (cmbLocalidad.SelectedValue.ToString() == "")
+            if (cmbLocalidad.SelectedValue == "")
             {
                 objPaciente.Localidad = null;
             }
             else
             {
-                objPaciente.Localidad = int.Parse(cmbLocalidad.SelectedValue.ToString());
+                objPaciente.Localidad = int.Parse(cmbLocalidad.SelectedValue);
             }
-            if (cmbProvincia.SelectedValue.ToString() == "")
+            if (cmbProvincia.SelectedValue == "")
             {
                 objPaciente.Provincia = null;
             }
             else
             {
-                objPaciente.Provincia = int.Parse(cmbProvincia.SelectedValue.ToString());
+                objPaciente.Provincia = int.Parse(cmbProvincia.SelectedValue);
             }
 
-            if (cmbBarrio.SelectedIndex == 0 || cmbBarrio.SelectedValue.ToString() == "")
+            if (cmbBarrio.SelectedIndex == 0 || cmbBarrio.SelectedValue == "")
             {
                 objPaciente.Barrio = null;
             }
             else
             {
-                objPaciente.Barrio = int.Parse(cmbBarrio.SelectedValue.ToString());
+                objPaciente.Barrio = int.Parse(cmbBarrio.SelectedValue);
             }
 
             objPaciente.Teléfono = txtTelefono.Text;
             objPaciente.Celular = txtCelular.Text;
-            if (cmbEstadoCivil.SelectedValue.ToString() == "")
+            if (cmbEstadoCivil.SelectedValue == "")
             {
                 objPaciente.EstadoCivil = null;
             }
             else
             {
-                objPaciente.EstadoCivil = int.Parse(cmbEstadoCivil.SelectedValue.ToString());
+                objPaciente.EstadoCivil = int.Parse(cmbEstadoCivil.SelectedValue);
             }
-            if (cmbOcupacion.SelectedValue.ToString() == "")
+            if (cmbOcupacion.SelectedValue == "")
             {
                 objPaciente.Ocupacion = null;
             }
             else
             {
-                objPaciente.Ocupacion = int.Parse(cmbOcupacion.SelectedValue.ToString());
+                objPaciente.Ocupacion = int.Parse(cmbOcupacion.SelectedValue);
             }
             objPaciente.Email = txtEmail.Text;
-            if (cmbReligion.SelectedValue.ToString() == "")
+            if (cmbReligion.SelectedValue == "")
             {
                 objPaciente.Religión = null;
             }
             else
             {
-                objPaciente.Religión = int.Parse(cmbReligion.SelectedValue.ToString());
+                objPaciente.Religión = int.Parse(cmbReligion.SelectedValue);
             }
             //pasa el objeto de Session["ObjConexion"]
             if (objNeg.ModificarPaciente(((Entidad.Conexion)Session["objConexion"]).Cadena, objPaciente))
@@ -134,7 +134,7 @@ public partial class frmPacienteModificar : System.Web.UI.Page
                 lblMensaje.Text = "error al grabar los datos";
             }
             ///Actualiza los datos del usuario//
-            Session["objPaciente"] = (Entidad.Pacientes)objPaciente;
+            Session["objPaciente"] = objPaciente;
         }
         catch (Exception ex)
         {
@@ -339,21 +339,21 @@ public partial class frmPacienteModificar : System.Web.UI.Page
             if (objPaciente.Provincia != null)
             {
                 cmbProvincia.SelectedValue = objPaciente.Provincia.ToString(); //Seleccion del Combo a partir del valor. NO PERMITE ASIGNAR NULLO
-                CodProvincia = int.Parse(objPaciente.Provincia.ToString());
+                CodProvincia = objPaciente.Provincia.Value;
             }
             if (CodProvincia != 0)
             {
-                CargarComboLocalidad(((Entidad.Conexion)Session["objConexion"]).Cadena, int.Parse(objPaciente.Provincia.ToString()));
+                CargarComboLocalidad(((Entidad.Conexion)Session["objConexion"]).Cadena, objPaciente.Provincia.Value);
                 if (objPaciente.Localidad != null)
                 {
                     cmbLocalidad.SelectedValue = objPaciente.Localidad.ToString(); //Seleccion del Combo a partir del valor. NO PERMITE ASIGNAR NULLO
-                    combo = int.Parse(objPaciente.Localidad.ToString());
+                    combo = objPaciente.Localidad.Value;
                 }
             }
 
             if (combo != 0)
             {
-                CargarComboBarrios(((Entidad.Conexion)Session["objConexion"]).Cadena, int.Parse(objPaciente.Localidad.ToString()));
+                CargarComboBarrios(((Entidad.Conexion)Session["objConexion"]).Cadena, objPaciente.Localidad.Value);
                 if (objPaciente.Barrio != null)
                 {
                     cmbBarrio.SelectedValue = objPaciente.Barrio.ToString(); //Seleccion del Combo a partir del valor. NO PERMITE ASIGNAR NULLO

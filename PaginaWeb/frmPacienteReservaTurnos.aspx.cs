@@ -84,7 +84,7 @@ namespace PaginaWeb
                 {
                     intPrestador = 0;
                     Session["Prestador"] = intPrestador;
-                    intEstudio = int.Parse(cmbEstudio.SelectedValue.ToString());
+                    intEstudio = int.Parse(cmbEstudio.SelectedValue);
                     Session["intEstudio"] = intEstudio;
 
                     ArmarGrillaHorariosEstudio();
@@ -140,7 +140,7 @@ namespace PaginaWeb
             if (objPaciente == null)
             {
                 objPaciente = (Pacientes)Session["objPacienteBis"];
-                Session["objPaciente"] = (Session["objPacienteBis"] as Entidad.Pacientes);
+                Session["objPaciente"] = Session["objPacienteBis"];
             }
             string strConexion = ((Conexion)Session["objConexion"]).Cadena;
             try
@@ -174,7 +174,6 @@ namespace PaginaWeb
                 DateTime dtFechaTurno;
                 int intTurnosDisponibles;
                 bool blnEncontroTurnos = false;
-                //nueva parte
                 DataTable dtHorarios = new DataTable();
                 dtfechaSeleccionada = Calendario.SelectedDate;
                 //Formateamo para que sea solo la fecha
@@ -196,11 +195,11 @@ namespace PaginaWeb
                         {
                             if (objServicio.Establecimiento == 1)
                             {
-                                if(objServicio.Nombre.ToString().ToUpper().Trim().Contains("MERLO"))
+                                if(objServicio.Nombre.ToUpper().Trim().Contains("MERLO"))
                                 { dtHorarios = objTurno.TraerHorariosDiariosMerlo(((Conexion)Session["objConexion"]).Cadena, int.Parse(Session["Prestador"].ToString()), dtfechaSeleccionada, int.Parse(((Usuarios)Session["objUsuario"]).HC)); }
                                 else
                                 {
-                                    if (objServicio.Nombre.ToString().ToUpper().Trim().Contains("MALDONADO BAS"))
+                                    if (objServicio.Nombre.ToUpper().Trim().Contains("MALDONADO BAS"))
                                     { dtHorarios = objTurno.TraerHorariosDiariosMBAS(((Conexion)Session["objConexion"]).Cadena, int.Parse(Session["Prestador"].ToString()), dtfechaSeleccionada, int.Parse(((Usuarios)Session["objUsuario"]).HC)); }
 
                                     else
@@ -351,8 +350,7 @@ namespace PaginaWeb
         {
             try
             {
-                Servicios objServicio = new Servicios();
-                objServicio = (Servicios)Session["Servicio"];
+                Servicios objServicio = (Servicios)Session["Servicio"];
                 
                 if (objServicio.Establecimiento != 7)
                 {
@@ -373,11 +371,9 @@ namespace PaginaWeb
         public void CargarComboEspecialidades(string strCadenaConexion)
         {
             EspecialidadesBLL objEspecialidad = new EspecialidadesBLL();
-            String strConexion = String.Empty;
             try
             {
-                Servicios objServicio = new Servicios();
-                objServicio = (Servicios)Session["Servicio"];
+                Servicios objServicio = (Servicios)Session["Servicio"];
 
                 List<Especialidades> listEspecialidad = objEspecialidad.TraerEspecialidades(strCadenaConexion, 0);
 
@@ -392,7 +388,6 @@ namespace PaginaWeb
                     objEspeci.Nombre = "-TODAS-";
                     listEspecialidad.Insert(0, objEspeci);
 
-                    strConexion = ((Conexion)Session["objConexion"]).Cadena;
                     int intCodigoEspecialidad = 0;
 
                     //armamos el combo de prestadores
@@ -451,8 +446,7 @@ namespace PaginaWeb
 
         private void setearLabel()
         {
-            Servicios objServicio = new Servicios();
-            objServicio = (Servicios)Session["Servicio"];
+            Servicios objServicio = (Servicios)Session["Servicio"];
 
             if(objServicio.Establecimiento == 24)
             {
@@ -516,7 +510,7 @@ namespace PaginaWeb
             {
                 if (cmbPrestadores.SelectedIndex != 0)
                 {
-                    Session["Prestador"] = int.Parse(cmbPrestadores.SelectedValue.ToString());
+                    Session["Prestador"] = int.Parse(cmbPrestadores.SelectedValue);
                     Pacientes objPaciente = (Pacientes)Session["objPaciente"];
 
                     int intPrestadorSeleccionado = int.Parse(cmbPrestadores.SelectedValue);
@@ -524,7 +518,7 @@ namespace PaginaWeb
                     if (objPaciente == null)
                     {
                         objPaciente = (Pacientes)Session["objPacienteBis"];
-                        Session["objPaciente"] = (Session["objPacienteBis"] as Entidad.Pacientes);
+                        Session["objPaciente"] = Session["objPacienteBis"];
                     }
 
                     Calendario.SelectedDates.Clear();
@@ -537,7 +531,7 @@ namespace PaginaWeb
 
                         string mensaje = string.Empty;
                         
-                        if (objServicio.Nombre.ToString().ToUpper().Contains("CENTRO MODELO DE PEDIATRIA SRL"))
+                        if (objServicio.Nombre.ToUpper().Contains("CENTRO MODELO DE PEDIATRIA SRL"))
                         {
                             mensaje = "Si Ud. tiene inconvenientes en reservar su turno, comuníquese al teléfono 0000-000000 de 08:00 a 21:00 hs.. Disculpe las molestias ocasionadas ";
                             lblMensaje.Text = mensaje;
@@ -546,7 +540,7 @@ namespace PaginaWeb
                         }
                         else
                         {
-                            if (objServicio.Nombre.ToString().ToUpper().Contains("HUMANA"))
+                            if (objServicio.Nombre.ToUpper().Contains("HUMANA"))
                             {
                                 mensaje = "Su mutual no tiene cobertura para el profesional seleccionado, al realizar la consulta deberá abonar en forma PARTICULAR.";                                
                                 Session["Mutual"] = "1";
@@ -592,7 +586,7 @@ namespace PaginaWeb
                             if (resultado != -1)
                             {
 
-                                if (listPrestadores[resultado].NotaWeb.ToString().Trim() != string.Empty)
+                                if (listPrestadores[resultado].NotaWeb.Trim() != string.Empty)
                                 {
                                     string mensaje = "Nota: " + listPrestadores[resultado].NotaWeb;
                                     lbSubtitulo.Text = mensaje;
@@ -802,7 +796,7 @@ namespace PaginaWeb
                     if (objPac == null || objPac.HC == null)
                         intHCPaciente = Convert.ToInt32(Session["Hc"]);
                     else
-                        intHCPaciente = int.Parse(((Usuarios)Session["objUsuario"]).HC);
+                        intHCPaciente = int.Parse(objPac.HC);
                     
                     if (intHCPaciente == 0)
                         intHCPaciente = Convert.ToInt32(Session["Hc"]); 
@@ -814,9 +808,9 @@ namespace PaginaWeb
 
                     //verificamos los combos de estudios y medicos
                     
-                    int intCombo = int.Parse(cmbTipoTurno.SelectedValue.ToString());
+                    int intCombo = int.Parse(cmbTipoTurno.SelectedValue);
                     if(intCombo == 2)
-                        intEstudio = int.Parse(cmbEstudio.SelectedValue.ToString());
+                        intEstudio = int.Parse(cmbEstudio.SelectedValue);
                     
                     strRta = objTurno.AgregarTurno(strConexion, intTurnoSeleccionado, intHCPaciente,
                         int.Parse(Session["Mutual"].ToString()), intEstudio);
@@ -828,7 +822,7 @@ namespace PaginaWeb
                         Session["VolverComprobante"] = "../frmPacienteReservaTurnos.aspx";
                         if (intCombo == 2)
                         {
-                            Session["Estudio"] = cmbEstudio.SelectedItem.Text.ToString();
+                            Session["Estudio"] = cmbEstudio.SelectedItem.Text;
                             Response.Redirect("frmComprobanteTurnoEquipo.aspx", false);
                         }                            
                         else

@@ -67,13 +67,11 @@ namespace PaginaWeb
                     Negocio.PrestadoresBLL oPrestador = new Negocio.PrestadoresBLL();
 
 
-                    int idEstablecimiento;
-                    idEstablecimiento = Convert.ToInt32(Session["IdEstablecimiento"]);
                     DataTable dtDiarioTurnos = null;
                     Entidad.Servicios servicio = (Entidad.Servicios)Session["Servicio"];
                     if (servicio.Establecimiento == 1)
                     {
-                        if (servicio.Nombre.ToString().Trim().ToUpper() == "CETES")
+                        if (servicio.Nombre.Trim().ToUpper() == "CETES")
                         {
 
                             dtDiarioTurnos = oPrestador.dtTraerDiarioDeTurnosCetes(((Conexion)(Session["objConexion"])).Cadena,
