@@ -21,7 +21,7 @@ namespace Persistencia
                 objCmd.Parameters.Add(new SqlParameter("@HC", intHC));
                 if (dtmFechaSeleccionada != null)
                 {
-                    objCmd.Parameters.Add(new SqlParameter("@Fecha", DateTime.Parse(dtmFechaSeleccionada.ToString()))); 
+                    objCmd.Parameters.Add(new SqlParameter("@Fecha", dtmFechaSeleccionada.Value)); 
                 }
                 objCmd.CommandType = CommandType.StoredProcedure;
                
@@ -202,8 +202,8 @@ namespace Persistencia
                 objCmd.Parameters.Add(new SqlParameter("@Codigo", intCodigo));
                 objCmd.Parameters.Add(new SqlParameter("@HC", intPaciente));
                 objCmd.Parameters.Add(new SqlParameter("@MutualSeleccionada", intMutualSeleccionada));
-                objCmd.Parameters.Add(new SqlParameter("@EmitioFecha", DateTime.Parse(System.DateTime.Now.Date.ToString())));
-                objCmd.Parameters.Add(new SqlParameter("@EmitioHora", DateTime.Parse(System.DateTime.Now.TimeOfDay.ToString())));
+                objCmd.Parameters.Add(new SqlParameter("@EmitioFecha", DateTime.Now.Date));
+                objCmd.Parameters.Add(new SqlParameter("@EmitioHora", DateTime.Now));
                 objCmd.CommandType = CommandType.StoredProcedure;
 
                 objCmd.ExecuteNonQuery();
@@ -235,8 +235,8 @@ namespace Persistencia
                 objCmd.Parameters.Add(new SqlParameter("@HC", intPaciente));
                 objCmd.Parameters.Add(new SqlParameter("@MutualSeleccionada", intMutualSeleccionada));
                 objCmd.Parameters.Add(new SqlParameter("@Estudio", intEstudio));
-                objCmd.Parameters.Add(new SqlParameter("@EmitioFecha", DateTime.Parse(System.DateTime.Now.Date.ToString())));
-                objCmd.Parameters.Add(new SqlParameter("@EmitioHora", DateTime.Parse(System.DateTime.Now.TimeOfDay.ToString())));
+                objCmd.Parameters.Add(new SqlParameter("@EmitioFecha", DateTime.Now.Date));
+                objCmd.Parameters.Add(new SqlParameter("@EmitioHora", DateTime.Now));
                 objCmd.CommandType = CommandType.StoredProcedure;
 
                 objCmd.ExecuteNonQuery();

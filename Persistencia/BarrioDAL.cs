@@ -23,10 +23,6 @@ namespace Persistencia
                 objCmd.Parameters.Add(new SqlParameter("@Localidad", intCodLocalidad));
                 objCmd.CommandType = CommandType.StoredProcedure;
 
-                DataTable dt = new DataTable();
-                dt.Load(objCmd.ExecuteReader());
-
-
                 SqlDataAdapter sda = new SqlDataAdapter(objCmd);
                 DataSet ldsConsulta = new DataSet();
                 sda.Fill(ldsConsulta, "Barrio");

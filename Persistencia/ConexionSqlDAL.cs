@@ -73,8 +73,7 @@ namespace Persistencia
             catch (SqlException)
             {
                 cnn.Close();
-                Exception ex1 = new Exception("Usuario incorrecto, ingrese sus datos nuevamente.");
-                throw ex1;
+                throw new Exception("Usuario incorrecto, ingrese sus datos nuevamente.");
             }
 
         }
@@ -99,7 +98,7 @@ namespace Persistencia
             catch (SqlException ex)
             {
                 cnn.Close();
-                throw new Exception(ex.Message.ToString());
+                throw new Exception(ex.Message);
             }
         }
     }

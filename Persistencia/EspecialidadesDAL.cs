@@ -27,9 +27,6 @@ namespace Persistencia
 
                 cmd.CommandType = CommandType.StoredProcedure; // Procedimiento Almacenado
 
-                DataTable dt = new DataTable();
-                dt.Load(cmd.ExecuteReader());
-
                 SqlDataAdapter Recibir = new SqlDataAdapter(cmd);
                 DataSet ds = new DataSet();
                 Recibir.Fill(ds, "Especialidades");

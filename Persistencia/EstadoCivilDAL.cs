@@ -21,9 +21,6 @@ namespace Persistencia
                 cmd.Parameters.Add(new SqlParameter("@Codigo", null));
                 cmd.CommandType = CommandType.StoredProcedure; // Procedimiento Almacenado
 
-                DataTable dt = new DataTable();
-                dt.Load(cmd.ExecuteReader());
-
                 SqlDataAdapter Recibir = new SqlDataAdapter(cmd);
                 DataSet ds = new DataSet();
                 Recibir.Fill(ds, "EstadoCivil");

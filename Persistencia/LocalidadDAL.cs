@@ -23,9 +23,6 @@ namespace Persistencia
                 cmdTraer.Parameters.Add(new SqlParameter("@Provincia", intCodProvincia));
 
                 cmdTraer.CommandType = CommandType.StoredProcedure;
-                DataTable dttTraer = new DataTable();
-                dttTraer.Load(cmdTraer.ExecuteReader());
-
                 SqlDataAdapter adapter = new SqlDataAdapter(cmdTraer);
                 DataSet dstTraer = new DataSet();
                 adapter.Fill(dstTraer, "Localidad");

@@ -23,9 +23,6 @@ namespace Persistencia
                 cmd.Parameters.Add(new SqlParameter("@Codigo", intMutual));
                 cmd.CommandType = CommandType.StoredProcedure;
 
-                DataTable dt = new DataTable();
-                dt.Load(cmd.ExecuteReader());
-                
                 SqlDataAdapter da = new SqlDataAdapter(cmd);
                 DataSet ds = new DataSet();
                 da.Fill(ds, "Mutuales");

@@ -22,9 +22,6 @@ namespace Persistencia
                 cmdTraer.Parameters.Add(new SqlParameter("@Codigo", null));
 
                 cmdTraer.CommandType = CommandType.StoredProcedure;
-                DataTable dttTraer = new DataTable();
-                dttTraer.Load(cmdTraer.ExecuteReader());
-
                 SqlDataAdapter adapter = new SqlDataAdapter(cmdTraer);
                 DataSet dstTraer = new DataSet();
                 adapter.Fill(dstTraer, "Ocupaciones");

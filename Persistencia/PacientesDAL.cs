@@ -68,9 +68,6 @@ namespace Persistencia
                 cmd.Parameters.Add(new SqlParameter("@HC", intHC));
                 cmd.CommandType = CommandType.StoredProcedure;
 
-                DataTable dt = new DataTable();
-                dt.Load(cmd.ExecuteReader());
-
                 SqlDataAdapter da = new SqlDataAdapter(cmd);
                 DataSet ds = new DataSet();
                 da.Fill(ds, "Pacientes");
@@ -282,7 +279,6 @@ namespace Persistencia
         public bool blnModificarPassword(string strCadena, int intHC, string strPass)
         {
             SqlCommand cmd = new SqlCommand();
-            Boolean blnResultado = false;
 
             try
             {
@@ -295,9 +291,8 @@ namespace Persistencia
                 cmd.CommandType = CommandType.StoredProcedure;
 
                 cmd.ExecuteNonQuery();
-                blnResultado = true;
 
-                return blnResultado;
+                return true;
             }
             catch (Exception)
             {

@@ -13,7 +13,6 @@ namespace Persistencia
         public void PrestadorLogin(string Cadena)
         {
             SqlConnection connection = null;
-            SqlCommand cmd = new SqlCommand();
             try
             {
                 ConexionSqlDAL con = new ConexionSqlDAL();
@@ -39,9 +38,6 @@ namespace Persistencia
                 cmdTraer.Parameters.Add(new SqlParameter("@Usuario", strUsuario));
 
                 cmdTraer.CommandType = CommandType.StoredProcedure;
-                DataTable dttTraer = new DataTable();
-                dttTraer.Load(cmdTraer.ExecuteReader());
-
                 SqlDataAdapter adapter = new SqlDataAdapter(cmdTraer);
                 DataSet dstTraer = new DataSet();
                 adapter.Fill(dstTraer, "Prestadores");
@@ -81,9 +77,6 @@ namespace Persistencia
                 cmdTraer.Parameters.Add(new SqlParameter("@HC", intHC));
 
                 cmdTraer.CommandType = CommandType.StoredProcedure;
-                DataTable dttTraer = new DataTable();
-                dttTraer.Load(cmdTraer.ExecuteReader());
-
                 SqlDataAdapter adapter = new SqlDataAdapter(cmdTraer);
                 DataSet dstTraer = new DataSet();
                 adapter.Fill(dstTraer, "Prestadores");
@@ -95,7 +88,7 @@ namespace Persistencia
                      {
                          Codigo = item.Field<int>("Codigo"),
                          Nombre = item.Field<string>("Nombre"),
-                         NotaWeb = item.Field<string>("NotaWeb").ToString().Trim()
+                         NotaWeb = item.Field<string>("NotaWeb").Trim()
                      }).ToList();
                 return lstPrestadores;
             }
@@ -123,9 +116,6 @@ namespace Persistencia
                 cmdTraer.Parameters.Add(new SqlParameter("@Codigo", intPrestador));
 
                 cmdTraer.CommandType = CommandType.StoredProcedure;
-                DataTable dttTraer = new DataTable();
-                dttTraer.Load(cmdTraer.ExecuteReader());
-
                 SqlDataAdapter adapter = new SqlDataAdapter(cmdTraer);
                 DataSet dstTraer = new DataSet();
                 adapter.Fill(dstTraer, "Prestadores");

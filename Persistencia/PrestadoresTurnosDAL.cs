@@ -23,9 +23,6 @@ namespace Persistencia
                 cmdTraer.Parameters.Add(new SqlParameter("@Especialidad", intCodigoEspecialidad));
 
                 cmdTraer.CommandType = CommandType.StoredProcedure;
-                DataTable dttTraer = new DataTable();
-                dttTraer.Load(cmdTraer.ExecuteReader());
-
                 SqlDataAdapter adapter = new SqlDataAdapter(cmdTraer);
                 DataSet dstTraer = new DataSet();
                 adapter.Fill(dstTraer, "PrestadoresTurnos");

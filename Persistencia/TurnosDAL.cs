@@ -31,7 +31,7 @@ namespace Persistencia
                 cmd.Parameters.Add(new SqlParameter("@HC", intHC));
                 if (dtmFechaSeleccionada != null)
                 {
-                    cmd.Parameters.Add(new SqlParameter("@Fecha", DateTime.Parse(dtmFechaSeleccionada.ToString())));
+                    cmd.Parameters.Add(new SqlParameter("@Fecha", dtmFechaSeleccionada.Value));
                 }
                 else
                 {
@@ -383,8 +383,8 @@ namespace Persistencia
                 cmd.Parameters.Add(new SqlParameter("@HC", intPaciente));
                 cmd.Parameters.Add(new SqlParameter("@MutualSeleccionada", intMutualSeleccionada));
                 cmd.Parameters.Add(new SqlParameter("@Estudio", intEstudioSeleccionado != null ? intEstudioSeleccionado : (object)DBNull.Value));
-                cmd.Parameters.Add(new SqlParameter("@EmitioFecha", DateTime.Parse(DateTime.Now.Date.ToString())));
-                cmd.Parameters.Add(new SqlParameter("@EmitioHora", DateTime.Parse(DateTime.Now.TimeOfDay.ToString())));
+                cmd.Parameters.Add(new SqlParameter("@EmitioFecha", DateTime.Now.Date));
+                cmd.Parameters.Add(new SqlParameter("@EmitioHora", DateTime.Now));
                 cmd.CommandType = CommandType.StoredProcedure;
 
                 cmd.ExecuteNonQuery();
@@ -464,9 +464,6 @@ namespace Persistencia
                 cmd = new SqlCommand("spTurnosSelWeb", cn);
                 cmd.Parameters.Add(new SqlParameter("@Codigo", intCodigo));
                 cmd.CommandType = CommandType.StoredProcedure;
-
-                DataTable dt = new DataTable();
-                dt.Load(cmd.ExecuteReader());
 
                 SqlDataAdapter da = new SqlDataAdapter(cmd);
                 DataSet ds = new DataSet();
