@@ -34,11 +34,11 @@ namespace Entidad
         private bool usuarioWeb;
         private int? hc;
         private bool otorgaTurnoWeb;
-        private string Mutualnombre;
+        private string mutualNombre;
         #endregion
 
         #region Métodos - get, set
-        public string MutualNombre { get => Mutualnombre; set => Mutualnombre = value; }
+        public string MutualNombre { get => mutualNombre; set => mutualNombre = value; }
         public bool OtorgaTurnoWeb { get => otorgaTurnoWeb; set => otorgaTurnoWeb = value; }
         public string Celular { get => celular; set => celular = value; }
         public int? Hc { get => hc; set => hc = value; }

@@ -7,12 +7,12 @@ namespace Negocio
 {
     public class EspecialidadesBLL
     {
-        public List <Especialidades> TraerEspecialidades(string strCadena, int intDni)
+        public List <Especialidades> TraerEspecialidades(string strCadena, int intCodigo)
         {
             try
             {
                 Persistencia.EspecialidadesDAL objEspecialidadesDAL = new EspecialidadesDAL();
-                return objEspecialidadesDAL.TraerEspecialidades(strCadena, intDni);
+                return objEspecialidadesDAL.TraerEspecialidades(strCadena, intCodigo);
 
                 }
             catch (Exception ex)

@@ -102,12 +102,12 @@ namespace Negocio
             }
         }
  
-        public List<Turnos> TraerTurnosCompletoPaciente(string strCadena, int intHC)
+        public List<Turnos> TraerTurnosCompletoPaciente(string strCadena, int intCodigo)
         {
             try
             {
                 TurnosDAL objpersistencia = new TurnosDAL();
-                return objpersistencia.TraerTurnosCompletoPaciente(strCadena, intHC);
+                return objpersistencia.TraerTurnosCompletoPaciente(strCadena, intCodigo);
 
             }
             catch (Exception)

@@ -334,7 +334,7 @@ public partial class frmPacienteModificar : System.Web.UI.Page
             txtPiso.Text = objPaciente.Piso;
             txtDepartamento.Text = objPaciente.Dpto;
             txtCP.Text = objPaciente.CP;
-            int combo = 0;
+            int CodLocalidad = 0;
             int CodProvincia = 0;
             if (objPaciente.Provincia != null)
             {
@@ -347,11 +347,11 @@ public partial class frmPacienteModificar : System.Web.UI.Page
                 if (objPaciente.Localidad != null)
                 {
                     cmbLocalidad.SelectedValue = objPaciente.Localidad.ToString(); //Seleccion del Combo a partir del valor. NO PERMITE ASIGNAR NULLO
-                    combo = objPaciente.Localidad.Value;
+                    CodLocalidad = objPaciente.Localidad.Value;
                 }
             }
 
-            if (combo != 0)
+            if (CodLocalidad != 0)
             {
                 CargarComboBarrios(((Entidad.Conexion)Session["objConexion"]).Cadena, objPaciente.Localidad.Value);
                 if (objPaciente.Barrio != null)

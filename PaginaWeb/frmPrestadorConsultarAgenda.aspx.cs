@@ -52,9 +52,9 @@ namespace PaginaWeb
         {
             try
             {
-                int disponibles;
+                int tomados;
                 int cancelados = 0;
-                int tomados = 0;
+                int disponibles = 0;
                 bool bAgendaVacia = true;
 
                 if (int.Parse(((Usuarios)Session["objUsuario"]).Prestador) != 0)
@@ -104,17 +104,17 @@ namespace PaginaWeb
                                     }
                                 }
 
-                                if (drTurno[4].ToString().Trim() == String.Empty)
+                                if (drTurno["Paciente"].ToString().Trim() == String.Empty)
                                 {
-                                    tomados++;
+                                    disponibles++;
                                 }
                             }
                         }
-                        disponibles = dtDiarioTurnos.Rows.Count - cancelados - tomados;
+                        tomados = dtDiarioTurnos.Rows.Count - cancelados - disponibles;
                         lblTCancelados.Text = cancelados.ToString();
-                        lblTTomados.Text = disponibles.ToString();
+                        lblTTomados.Text = tomados.ToString();
                         lblTGenerados.Text = dtDiarioTurnos.Rows.Count.ToString();
-                        lblTDisponibles.Text = tomados.ToString();
+                        lblTDisponibles.Text = disponibles.ToString();
                         lblTituloResumen.Text = "Resúmen del día " + dtfechaSeleccionada.ToShortDateString();
 
                         bAgendaVacia = false;
