@@ -18,7 +18,6 @@ namespace Entidad
         }
         public Estudio(string nombre, string preparacion)
         {
-            this.Codigo = codigo;
             this.Nombre = nombre;
             this.Preparacion = preparacion;
         }

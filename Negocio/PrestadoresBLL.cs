@@ -56,7 +56,7 @@ namespace Negocio
 
             {
                 Persistencia.PrestadoresDAL objPrestadoresDAL = new PrestadoresDAL();
-                return objPrestadoresDAL.blnAtiendeMutual(strCadena, intPrestador, intMutual); ;
+                return objPrestadoresDAL.blnAtiendeMutual(strCadena, intPrestador, intMutual);
             }
             catch (Exception ex)
             {

@@ -162,7 +162,6 @@ namespace PaginaWeb
             PacientesBLL objPacienteBLL = new PacientesBLL();
             try
             {
-                int cont = 0;
                 if (grvTurnos.Rows.Count != 0)
                 {
                     for (int i = 0; i < grvTurnos.Rows.Count; i++)
@@ -173,7 +172,6 @@ namespace PaginaWeb
                         if (chkbox.Checked == true)
                         {
                             objPacienteBLL.CancelarTurnoPaciente(((Conexion)Session["objConexion"]).Cadena, DesAsigID);
-                            cont = cont + 1;
                         }
                     }
                     CargarGrillaTurnos();

@@ -320,8 +320,6 @@ public partial class frmPacienteModificar : System.Web.UI.Page
 
     public void CargarDatosPaciente(string strCadena)
     {
-        //Instancia al objeto de Negocio
-        Negocio.PacientesBLL objNeg = new Negocio.PacientesBLL();
         //Instancia del objeto Paciente
         Entidad.Pacientes objPaciente = (Entidad.Pacientes)Session["objPaciente"];
         try {
@@ -400,7 +398,6 @@ public partial class frmPacienteModificar : System.Web.UI.Page
         finally {
 
             //Fin del Objeto Pacientes y del Paciente
-            objNeg = null;
             objPaciente = null;
         }
     }

@@ -176,22 +176,17 @@ namespace PaginaWeb
                 bool blnEncontroTurnos = false;
                 DataTable dtHorarios = new DataTable();
                 dtfechaSeleccionada = Calendario.SelectedDate;
-                //Formateamo para que sea solo la fecha
-                string strFechaActual, strFecha; 
-                strFechaActual = DateTime.Now.Date.ToString("dd/MM/yyyy");
-                strFecha = dtfechaSeleccionada.ToString("dd/MM/yyyy");
 
                 blbMensajeTurno.Text = "";
 
-                if ((int.Parse(Session["Prestador"].ToString()) != 0) && DateTime.Parse(strFecha) >= DateTime.Parse(strFechaActual))
+                if ((int.Parse(Session["Prestador"].ToString()) != 0) && dtfechaSeleccionada.Date >= DateTime.Now.Date)
                 {
                     foreach (DataRow dr in ((DataTable)Session["dtTurnos"]).Rows)
                     {
                         dtFechaTurno = System.DateTime.Parse(dr["Fecha"].ToString());
-                        string strFechaTurnos = dtFechaTurno.ToString("dd/MM/yyyy");
                         Servicios objServicio = (Servicios)Session["Servicio"];
                         intTurnosDisponibles = int.Parse(dr["Libres"].ToString());
-                        if (DateTime.Parse(strFecha) == DateTime.Parse(strFechaTurnos) && intTurnosDisponibles > 0)
+                        if (dtfechaSeleccionada.Date == dtFechaTurno.Date && intTurnosDisponibles > 0)
                         {
                             if (objServicio.Establecimiento == 1)
                             {
@@ -221,16 +216,15 @@ namespace PaginaWeb
 
                     }
                 }
-                else if ((Convert.ToInt32(Session["intEstudio"]) != 0) && DateTime.Parse(strFecha) >= DateTime.Parse(strFechaActual))
+                else if ((Convert.ToInt32(Session["intEstudio"]) != 0) && dtfechaSeleccionada.Date >= DateTime.Now.Date)
                 {
                     dtAgendaEstudio = (DataTable)Session["dtAgendaEstudio"];
                     intEstudio = int.Parse(Session["intEstudio"].ToString());
                     foreach (DataRow dr in dtAgendaEstudio.Rows)
                     {
                         dtFechaTurno = System.DateTime.Parse(dr["Fecha"].ToString());
-                        string strFechaTurnos = dtFechaTurno.ToString("dd/MM/yyyy");
                         intTurnosDisponibles = int.Parse(dr["Libres"].ToString());
-                        if (DateTime.Parse(strFecha) == DateTime.Parse(strFechaTurnos) && intTurnosDisponibles > 0)
+                        if (dtfechaSeleccionada.Date == dtFechaTurno.Date && intTurnosDisponibles > 0)
                         {
                             dtHorarios = objAgenda.TraerHorariosDiariosEstudio(((Conexion)Session["objConexion"]).Cadena,
                             int.Parse(objPaciente.CodMutual.ToString()), intEstudio,
@@ -275,10 +269,8 @@ namespace PaginaWeb
                     foreach (DataRow dr in dt.Rows)
                     {
                         System.DateTime dtFechaTurno = System.DateTime.Parse(dr["Fecha"].ToString());
-                        string strFechaTurnos = dtFechaTurno.ToString("dd/MM/yyyy");
-                        string strFechaCelda = e.Day.Date.ToString("dd/MM/yyyy");
                         int intTurnosDisponibles = int.Parse(dr["Libres"].ToString());
-                        if (DateTime.Parse(strFechaCelda) == DateTime.Parse(strFechaTurnos) && intTurnosDisponibles > 0)
+                        if (e.Day.Date == dtFechaTurno.Date && intTurnosDisponibles > 0)
                         {
                             e.Cell.BackColor = System.Drawing.Color.LightBlue;                           
                         }
@@ -741,8 +733,8 @@ namespace PaginaWeb
                 if (dtHorarios.Rows.Count != 0)
                 {
                     lstOpHorarios.DataSource = dtHorarios;
-                    lstOpHorarios.DataTextField = dtHorarios.Columns["Hora"].ToString();
-                    lstOpHorarios.DataValueField = dtHorarios.Columns["Codigo"].ToString();
+                    lstOpHorarios.DataTextField = "Hora";
+                    lstOpHorarios.DataValueField = "Codigo";
                     lstOpHorarios.DataBind();
                     lblTituloHorarios.Text = "Turnos libres para el " + dtfechaSeleccionada.ToShortDateString();
                     divHorarios.Visible = true;

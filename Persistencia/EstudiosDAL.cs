@@ -65,13 +65,11 @@ namespace Persistencia
                 DataTable dt = new DataTable();
                 dt.Load(objCmd.ExecuteReader());
 
-                List<Estudio> lista = new List<Estudio>();
                 Estudio estudio = new Estudio();
                 foreach (DataRow dr in dt.Rows)
                 {
                     if (dr["Codigo"].ToString() != "") { estudio.Codigo = (int)dr["Codigo"]; } else { estudio.Codigo = 0; }
                     if (dr["Nombre"].ToString() != "") { estudio.Nombre = dr["Nombre"].ToString(); } else { estudio.Nombre = ""; }
-                    lista.Add(estudio);
                 }
                 return estudio;
             }
