@@ -48,7 +48,7 @@ public partial class frmPacienteModificar : System.Web.UI.Page
                 cmbBarrio.Items.Clear();
             }
         }
-        catch (Exception ex)
+        catch (Exception)
         {
 
             throw;
@@ -136,7 +136,7 @@ public partial class frmPacienteModificar : System.Web.UI.Page
             ///Actualiza los datos del usuario//
             Session["objPaciente"] = objPaciente;
         }
-        catch (Exception ex)
+        catch (Exception)
         {
 
             throw;
@@ -164,7 +164,7 @@ public partial class frmPacienteModificar : System.Web.UI.Page
             cmbReligion.Items.Insert(0, "");
             cmbReligion.SelectedIndex = 0;
         }
-        catch (Exception ex)
+        catch (Exception)
         {
             throw;
         }
@@ -187,7 +187,7 @@ public partial class frmPacienteModificar : System.Web.UI.Page
             cmbEstadoCivil.Items.Insert(0, "");
             cmbEstadoCivil.SelectedIndex = 0;
         }
-        catch (Exception ex)
+        catch (Exception)
         {
             throw;
         }
@@ -207,7 +207,7 @@ public partial class frmPacienteModificar : System.Web.UI.Page
             cmbOcupacion.Items.Insert(0, "");
             cmbOcupacion.SelectedIndex = 0;
         }
-        catch (Exception ex)
+        catch (Exception)
         {
             throw;
         }
@@ -227,7 +227,7 @@ public partial class frmPacienteModificar : System.Web.UI.Page
             cmbProvincia.Items.Insert(0, "");
             cmbProvincia.SelectedIndex = 0;
         }
-        catch (Exception ex)
+        catch (Exception)
         {
             throw;
         }
@@ -255,7 +255,7 @@ public partial class frmPacienteModificar : System.Web.UI.Page
                 cmbBarrio.SelectedIndex = 0;
             }
         }
-        catch (Exception ex)
+        catch (Exception)
         {
             throw;
         }
@@ -285,7 +285,7 @@ public partial class frmPacienteModificar : System.Web.UI.Page
                 cmbLocalidad.Items.Clear();
             }
         }
-        catch (Exception ex)
+        catch (Exception)
         {
             throw;
         }
@@ -311,7 +311,7 @@ public partial class frmPacienteModificar : System.Web.UI.Page
                 cmbBarrio.SelectedIndex = 0;
             }
         }
-        catch (Exception ex)
+        catch (Exception)
         {
 
             throw;

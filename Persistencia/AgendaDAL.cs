@@ -31,7 +31,7 @@ namespace Persistencia
 
                 return ldsConsulta.Tables["Agenda"];
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 ConexionSqlDAL.DesconectarBD();
                 throw;
@@ -63,7 +63,7 @@ namespace Persistencia
 
                 return ldsConsulta.Tables["EquiposEstudios"];
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 ConexionSqlDAL.DesconectarBD();
                 throw;
@@ -130,7 +130,7 @@ namespace Persistencia
                 }
                 return Horarios;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 ConexionSqlDAL.DesconectarBD();
                 throw;
@@ -177,7 +177,7 @@ namespace Persistencia
                 }
                 return Horarios;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 ConexionSqlDAL.DesconectarBD();
                 throw;
@@ -273,7 +273,7 @@ namespace Persistencia
                 else 
                     return false;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 ConexionSqlDAL.DesconectarBD();
                 throw;

@@ -36,7 +36,7 @@ namespace Persistencia
                 }
                 return lista;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 ConexionSqlDAL.DesconectarBD();
                 throw;
@@ -73,7 +73,7 @@ namespace Persistencia
                 }
                 return estudio;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 ConexionSqlDAL.DesconectarBD();
                 throw;
@@ -172,7 +172,7 @@ namespace Persistencia
                 }
                 return Horarios;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 ConexionSqlDAL.DesconectarBD();
                 throw;

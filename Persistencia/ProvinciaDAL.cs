@@ -37,7 +37,7 @@ namespace Persistencia
                 return listaTemp;
 
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 ConexionSqlDAL.DesconectarBD();
                 throw;
