@@ -35,7 +35,7 @@ namespace PaginaWeb
             
             try
             {
-                System.Data.DataTable dt = new System.Data.DataTable();
+                System.Data.DataTable dt;
                 int HCNumero = 0;
 
                 if (((Usuarios)Session["objUsuario"]).HC == null)

@@ -174,7 +174,7 @@ namespace PaginaWeb
                 DateTime dtFechaTurno;
                 int intTurnosDisponibles;
                 bool blnEncontroTurnos = false;
-                DataTable dtHorarios = new DataTable();
+                DataTable dtHorarios;
                 dtfechaSeleccionada = Calendario.SelectedDate;
 
                 blbMensajeTurno.Text = "";
@@ -684,7 +684,7 @@ namespace PaginaWeb
         private void ArmarGrillaHorariosPrestador()
         {
             PrestadoresBLL objPrestador = new PrestadoresBLL();
-            DataTable dtHorario = new DataTable();
+            DataTable dtHorario;
             try
             {
                 dtHorario = objPrestador.TraeHorariosPrestador(((Conexion)Session["objConexion"]).Cadena, int.Parse(Session["Prestador"].ToString()));
@@ -736,8 +736,7 @@ namespace PaginaWeb
                     lstOpHorarios.DataTextField = "Hora";
                     lstOpHorarios.DataValueField = "Codigo";
                     lstOpHorarios.DataBind();
-                    lblTituloHorarios.Text = "Turnos libres para el " + dtfechaSeleccionada.ToShortDateString();
-                    divHorarios.Visible = true;
+                    lblTituloHorarios.Text = "Turnos libres para el " + dtFechaSeleccionada.ToShortDateString();
                 }
                 divHorarios.Visible = true;
             }

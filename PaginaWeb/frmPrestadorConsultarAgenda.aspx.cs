@@ -75,19 +75,19 @@ namespace PaginaWeb
                         {
 
                             dtDiarioTurnos = oPrestador.dtTraerDiarioDeTurnosCetes(((Conexion)(Session["objConexion"])).Cadena,
-                                                int.Parse(((Usuarios)Session["objUsuario"]).Prestador), DateTime.Parse(Session["FechaSeleccionada"].ToString()));
+                                                int.Parse(((Usuarios)Session["objUsuario"]).Prestador), dtfechaSeleccionada);
                         }
                         else
                         {
                             dtDiarioTurnos = oPrestador.dtTraerDiarioDeTurnos(((Conexion)(Session["objConexion"])).Cadena,
-                                                int.Parse(((Usuarios)Session["objUsuario"]).Prestador), DateTime.Parse(Session["FechaSeleccionada"].ToString()));
+                                                int.Parse(((Usuarios)Session["objUsuario"]).Prestador), dtfechaSeleccionada);
 
                         }
                     }
                     else
                     {
                         dtDiarioTurnos = oPrestador.dtTraerDiarioDeTurnos(((Conexion)(Session["objConexion"])).Cadena,
-                                           int.Parse(((Usuarios)Session["objUsuario"]).Prestador), DateTime.Parse(Session["FechaSeleccionada"].ToString()));
+                                           int.Parse(((Usuarios)Session["objUsuario"]).Prestador), dtfechaSeleccionada);
                     }
 
                     if (dtDiarioTurnos.Rows.Count != 0)
