@@ -783,11 +783,11 @@ namespace PaginaWeb
                     //busco el paciente
                     string strConexion = ((Conexion)Session["objConexion"]).Cadena;
                                        
-                    Usuarios objPac = (Usuarios)Session["objUsuario"];
-                    if (objPac == null || objPac.HC == null)
+                    Usuarios objUsuario = (Usuarios)Session["objUsuario"];
+                    if (objUsuario == null || objUsuario.HC == null)
                         intHCPaciente = Convert.ToInt32(Session["Hc"]);
                     else
-                        intHCPaciente = int.Parse(objPac.HC);
+                        intHCPaciente = int.Parse(objUsuario.HC);
                     
                     if (intHCPaciente == 0)
                         intHCPaciente = Convert.ToInt32(Session["Hc"]); 
@@ -799,8 +799,8 @@ namespace PaginaWeb
 
                     //verificamos los combos de estudios y medicos
                     
-                    int intCombo = int.Parse(cmbTipoTurno.SelectedValue);
-                    if(intCombo == 2)
+                    int intTipoTurno = int.Parse(cmbTipoTurno.SelectedValue);
+                    if(intTipoTurno == 2)
                         intEstudio = int.Parse(cmbEstudio.SelectedValue);
                     
                     strRta = objTurno.AgregarTurno(strConexion, intTurnoSeleccionado, intHCPaciente,
@@ -811,7 +811,7 @@ namespace PaginaWeb
                         //creamos las variables para el comprobante
                         Session["Turno"] = intTurnoSeleccionado;
                         Session["VolverComprobante"] = "../frmPacienteReservaTurnos.aspx";
-                        if (intCombo == 2)
+                        if (intTipoTurno == 2)
                         {
                             Session["Estudio"] = cmbEstudio.SelectedItem.Text;
                             Response.Redirect("frmComprobanteTurnoEquipo.aspx", false);
