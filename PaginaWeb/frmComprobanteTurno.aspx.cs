@@ -9,11 +9,6 @@ public partial class frmComprobanteTurno : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
-        // el comprobante es del paciente que ingreso; sin ingreso se vuelve al login
-        Entidad.Usuarios objU = (Entidad.Usuarios)Session["objUsuario"];
-        if (objU == null || !objU.Logueado || objU.Tipo != "Paciente")
-            Response.Redirect("frmLogin.aspx");
-
         Session["objUsuarioB"] = true;
 
         MostrarTurno(Session, lblFecha, lblHora, lblPrestador, lblEspecialidad, lblPaciente);
@@ -23,6 +18,11 @@ public partial class frmComprobanteTurno : System.Web.UI.Page
     public static Entidad.Turnos MostrarTurno(System.Web.SessionState.HttpSessionState sesion, Label lblFecha, Label lblHora,
         Label lblPrestador, Label lblEspecialidad, Label lblPaciente)
     {
+        // el comprobante es del paciente que ingreso; sin ingreso se vuelve al login
+        Entidad.Usuarios objU = (Entidad.Usuarios)sesion["objUsuario"];
+        if (objU == null || !objU.Logueado || objU.Tipo != "Paciente")
+            HttpContext.Current.Response.Redirect("frmLogin.aspx");
+
         string strCadena = ((Entidad.Conexion)sesion["objConexion"]).Cadena;
         Entidad.Turnos objTurno = new Negocio.TurnosBLL().TraerTurnosCompletoPaciente(strCadena, (int)sesion["Turno"])[0];
         Entidad.Prestadores objPrestador = new Negocio.PrestadoresBLL().Traer(strCadena, objTurno.Prestador)[0];
