@@ -116,7 +116,7 @@ namespace Persistencia
                                     }
                                     if (dtroActual["Fecha"].ToString() != "")
                                     {
-                                        Horario["Fecha"] = DateTime.Parse(dtroActual["Fecha"].ToString()).ToString("hh:mm");
+                                        Horario["Fecha"] = DateTime.Parse(dtroActual["Fecha"].ToString()).ToShortDateString();
                                     }
                                     if (dtroActual["Hora"].ToString() != "")
                                     {

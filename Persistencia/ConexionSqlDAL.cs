@@ -88,7 +88,7 @@ namespace Persistencia
 
                 if (cnn != null)
                 {
-                    if (cnn.State == ConnectionState.Open)
+                    if (cnn.State != ConnectionState.Closed)
                     {
                         cnn.Close();
                         cnn = null;

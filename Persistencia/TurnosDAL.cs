@@ -103,7 +103,7 @@ namespace Persistencia
                                     DataRow drNew = dt.NewRow();
 
                                     if (dr["Codigo"].ToString() != "") drNew["Codigo"] = int.Parse(dr["Codigo"].ToString());
-                                    if (dr["Fecha"].ToString() != "") drNew["Fecha"] = DateTime.Parse(dr["Fecha"].ToString()).ToString("hh:mm");
+                                    if (dr["Fecha"].ToString() != "") drNew["Fecha"] = DateTime.Parse(dr["Fecha"].ToString()).ToShortDateString();
                                     if (dr["Hora"].ToString() != "") drNew["Hora"] = (DateTime.Parse(dr["Hora"].ToString()).ToString("hh:mm tt", System.Globalization.CultureInfo.InvariantCulture));
 
                                     dt.Rows.Add(drNew);
@@ -170,7 +170,7 @@ namespace Persistencia
                                     DataRow drNew = dt.NewRow();
 
                                     if (dr["Codigo"].ToString() != "") drNew["Codigo"] = int.Parse(dr["Codigo"].ToString());
-                                    if (dr["Fecha"].ToString() != "") drNew["Fecha"] = DateTime.Parse(dr["Fecha"].ToString()).ToString("hh:mm");
+                                    if (dr["Fecha"].ToString() != "") drNew["Fecha"] = DateTime.Parse(dr["Fecha"].ToString()).ToShortDateString();
                                     if (dr["Hora"].ToString() != "") drNew["Hora"] = (DateTime.Parse(dr["Hora"].ToString()).ToString("hh:mm tt", System.Globalization.CultureInfo.InvariantCulture));
 
                                     dt.Rows.Add(drNew);
@@ -236,7 +236,7 @@ namespace Persistencia
                                     DataRow drNew = dt.NewRow();
 
                                     if (dr["Codigo"].ToString() != "") drNew["Codigo"] = int.Parse(dr["Codigo"].ToString());
-                                    if (dr["Fecha"].ToString() != "") drNew["Fecha"] = DateTime.Parse(dr["Fecha"].ToString()).ToString("hh:mm");
+                                    if (dr["Fecha"].ToString() != "") drNew["Fecha"] = DateTime.Parse(dr["Fecha"].ToString()).ToShortDateString();
                                     if (dr["Hora"].ToString() != "") drNew["Hora"] = (DateTime.Parse(dr["Hora"].ToString()).ToString("hh:mm tt", System.Globalization.CultureInfo.InvariantCulture));
 
                                     dt.Rows.Add(drNew);
@@ -303,7 +303,7 @@ namespace Persistencia
                                     DataRow drNew = dt.NewRow();
 
                                     if (dr["Codigo"].ToString() != "") drNew["Codigo"] = int.Parse(dr["Codigo"].ToString());
-                                    if (dr["Fecha"].ToString() != "") drNew["Fecha"] = DateTime.Parse(dr["Fecha"].ToString()).ToString("hh:mm");
+                                    if (dr["Fecha"].ToString() != "") drNew["Fecha"] = DateTime.Parse(dr["Fecha"].ToString()).ToShortDateString();
                                     if (dr["Hora"].ToString() != "") drNew["Hora"] = (DateTime.Parse(dr["Hora"].ToString()).ToString("hh:mm tt", System.Globalization.CultureInfo.InvariantCulture));
 
                                     dt.Rows.Add(drNew);
