@@ -59,6 +59,7 @@ namespace PaginaWeb
             }
             catch (Exception)
             {
+                throw;
             }
         }
 

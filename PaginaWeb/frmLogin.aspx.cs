@@ -261,7 +261,8 @@ namespace PaginaWeb
             }
             catch (Exception)
             {
-
+                ((Entidad.Usuarios)Session["objUsuario"]).Logueado = false;
+                throw;
             }
         }
         private void CargarPrestador()
@@ -278,7 +279,8 @@ namespace PaginaWeb
             }
             catch (Exception)
             {
-
+                ((Entidad.Usuarios)Session["objUsuario"]).Logueado = false;
+                throw;
             }
         }
         private void LimpiarSesiones()

@@ -209,6 +209,7 @@ namespace PaginaWeb
                             {
                                 Response.Redirect("frmComprobanteTurno.aspx", false);
                             }
+                            break;
                         }
                     }
                 }

@@ -41,6 +41,7 @@ public partial class frmPacienteModificar : System.Web.UI.Page
                 int intProvincia = int.Parse(cmbProvincia.SelectedValue);
 //pasa el objeto de Session["ObjConexion"]
                 CargarComboLocalidad(((Entidad.Conexion)Session["objConexion"]).Cadena, intProvincia);
+                cmbBarrio.Items.Clear();
             }
             else
             {
@@ -391,9 +392,9 @@ public partial class frmPacienteModificar : System.Web.UI.Page
                 lblTipoAfiliado.Text = "Obligatorio";
             }
         }
-        catch (Exception ex)
+        catch (Exception)
         {
-            ex.Message.ToString();
+            throw;
         }
         finally {
 

@@ -11,7 +11,7 @@ namespace PaginaWeb
     public partial class frmPacienteReservaTurnos : System.Web.UI.Page
     {
         
-        private static DataTable dtTurno; //una para todo los prestadores
+        private DataTable dtTurno; //una para todo los prestadores
 
         public DataTable dtAgendaEstudio;       
 
@@ -512,6 +512,7 @@ namespace PaginaWeb
                         objPaciente = (Pacientes)Session["objPacienteBis"];
                         Session["objPaciente"] = Session["objPacienteBis"];
                     }
+                    Session["Mutual"] = objPaciente.CodMutual; //la PARTICULAR de un prestador sin cobertura no queda para los demas
 
                     Calendario.SelectedDates.Clear();
 
@@ -738,7 +739,7 @@ namespace PaginaWeb
                     lstOpHorarios.DataBind();
                     lblTituloHorarios.Text = "Turnos libres para el " + dtFechaSeleccionada.ToShortDateString();
                 }
-                divHorarios.Visible = true;
+                divHorarios.Visible = dtHorarios.Rows.Count != 0;
             }
             catch (Exception ex)
             {
@@ -860,6 +861,7 @@ namespace PaginaWeb
             if (cmbTipoTurno.SelectedValue == "2")
                 {
                     SetearElementosEstudio();                    
+                    Session["Mutual"] = ((Pacientes)Session["objPacienteBis"]).CodMutual;
                     CargarComboEstudio();
                 }
                 OcultarElementos();

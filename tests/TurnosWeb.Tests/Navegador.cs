@@ -65,6 +65,7 @@ namespace TurnosWeb.Tests
                         .OrderByDescending(o => o.Contains("selected=\"selected\"")).FirstOrDefault() ?? "", "value")
                     : etiqueta.StartsWith("<textarea") ? Regex.Match(etiqueta, ">(.*)</textarea>", RegexOptions.Singleline).Groups[1].Value
                     : Atributo(etiqueta, "value") ?? (tipo == "checkbox" ? "on" : "");
+                if (valor == null) continue; // un combo sin opciones no se envia, como en un navegador
                 campos.Add(new KeyValuePair<string, string>(nombre, valor));
             }
             return campos;
