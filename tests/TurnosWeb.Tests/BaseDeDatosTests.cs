@@ -39,6 +39,7 @@ namespace TurnosWeb.Tests
         {
             DataTable libres = new TurnosBLL().TraerHorariosDiarios(Sitio.Cadena, 1, Hoy.AddDays(2), 30111222);
             Assert.Equal(new[] { "10:00 AM", "10:30 AM" }, libres.Rows.Cast<DataRow>().Select(r => (string)r["Hora"]));
+            Assert.All(libres.Rows.Cast<DataRow>(), r => Assert.Equal(Hoy.AddDays(2).ToShortDateString(), r["Fecha"]));
         }
 
         [Fact]

@@ -41,6 +41,12 @@ namespace TurnosWeb.Tests
             Assert.Contains("PEREZ, JUAN", navegador.Texto("grvTurnos"));
             // la ecografia de los datos de ejemplo, de DIAGNOSTICO POR IMAGENES
             string dia = DateTime.Today.AddDays(5).ToString("dd/MM/yyyy");
+            // con dos marcados imprime el primero, el de Perez
+            string primero = DateTime.Today.AddDays(2).ToString("dd/MM/yyyy");
+            navegador.Enviar(new Dictionary<string, string> { [Casilla(navegador, primero)] = "on", [Casilla(navegador, dia)] = "on" }, "btnImprimir");
+            Assert.EndsWith("/frmComprobanteTurno.aspx", navegador.Url.AbsolutePath);
+            Assert.Equal(primero + " 09:00", navegador.Texto("lblFecha") + " " + navegador.Texto("lblHora"));
+            navegador.Get("frmPacienteConsultaTurnos.aspx");
             navegador.Enviar(new Dictionary<string, string> { [Casilla(navegador, dia)] = "on" }, "btnImprimir");
             Assert.EndsWith("/frmComprobanteTurnoEquipo.aspx", navegador.Url.AbsolutePath);
             Assert.Equal(dia + " 08:00", navegador.Texto("lblFecha") + " " + navegador.Texto("lblHora"));
@@ -56,6 +62,7 @@ namespace TurnosWeb.Tests
             Assert.Equal("2001-30111222", navegador.Texto("lblNroAfiliado"));
             Assert.Equal("Obligatorio", navegador.Texto("lblTipoAfiliado"));
             navegador.Enviar(new Dictionary<string, string> { ["cmbProvincia"] = navegador.Opcion("SANTA FE") }, eventTarget: "cmbProvincia");
+            Assert.Equal("", navegador.Texto("cmbBarrio")); // sin los barrios de la otra provincia
             navegador.Enviar(new Dictionary<string, string> { ["cmbLocalidad"] = navegador.Opcion("ROSARIO") }, eventTarget: "cmbLocalidad");
             navegador.Enviar(new Dictionary<string, string>
             {
